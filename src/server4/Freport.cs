@@ -28,7 +28,7 @@ namespace server4
                 labeltipvisible(true);
                 // The path is relative, so the image is loaded from an "obr" folder under the
                 // current working directory. A missing file throws here, in the constructor.
-                this.BackgroundImage = new Bitmap("obr\\hra_uvod.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_uvod.bmp");
                 label_tip2.Text = "Pohyb flotil : Stiskněte levé tlačítko myši nad flotilou se kterou chcete manipulovat. " +
                     "\r\n                    Tlačítko držte a táhněte myší.Tlačítko uvolněte až nad cílovým místem.";
                 label_tip.Text = "TIP : Dvojklikem na vlastní flotilu či planetu otevřete obrazovku objektu";
@@ -64,7 +64,7 @@ namespace server4
                 // the designer placeholder.
                 label_text.Visible = false;
                 this.Text = "New colony found";
-                this.BackgroundImage = new Bitmap("obr\\hra_colonize.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_colonize.bmp");
                 // Help is hidden for every report except NewGame.
                 bhelp.Visible = false;
                 
@@ -78,7 +78,7 @@ namespace server4
                 label_text.Text = "Battlestar otřásla mohutná exploze, loď je zcela zničena, pravděpodobnou příčinou " +
                     "\r\nhavárie byla technická závada v anihilační jednotce.";
 
-                this.BackgroundImage = new Bitmap("obr\\hra_battlestar_lost.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_battlestar_lost.bmp");
                 bhelp.Visible = false;
                 
             }
@@ -92,7 +92,7 @@ namespace server4
                     "\r\nobchodních lodí a vyřazených vojenských fregat. " +
                     "\r\nPokud chcete výrazně omezit jejich činnost je třeba pokrýt radarovým signálem " +
                     "\r\nneobydlená místa svých hvězdných soustav.";
-                this.BackgroundImage = new Bitmap("obr\\hra_pirates.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_pirates.bmp");
                 bhelp.Visible = false;
             }
             if (typ == TypZprava.Pirates_base) 
@@ -100,7 +100,7 @@ namespace server4
                 this.Text = "Pirate base found";
                 label_text.Text = "    Na zdánlivě opuštěné planetě na okraji hvězdného systému byla objevena základna " +
                    "\r\npirátů. ";
-                this.BackgroundImage = new Bitmap("obr\\hra_piratbase.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_piratbase.bmp");
                 bhelp.Visible = false;
             }
             if (typ == TypZprava.Scorpion_help) 
@@ -116,7 +116,7 @@ namespace server4
                   "\r\nsignál putoval vesmírem několik let a není šance na efektivní pomoc. Utajení stanice " +
                   "\r\nnaznačuje ,že se může jednat o tajnou výzkumnou základnu, mohou zde byt nalezeny " +
                   "\r\nnové technologie a  není ani vyloučena možnost znovuzprovoznění stanice.";
-                this.BackgroundImage = new Bitmap("obr\\hra_scorpion.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_scorpion.bmp");
                 bhelp.Visible = false;
             }
             if (typ == TypZprava.Scorpion_discover)
@@ -128,7 +128,7 @@ namespace server4
                   "Bonusy: " +
                   "\r\n - Základní výzkum navýšen o dvě úrovně" +
                   "\r\n - Stanice zprovozněna";
-                this.BackgroundImage = new Bitmap("obr\\hra_scorpion.bmp");
+                this.BackgroundImage = new Bitmap("obr/hra_scorpion.bmp");
                 bhelp.Visible = false;
             }
         }

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using server4.moje_komponenty;
-using server4.moje_komponenty.vlastni_formulare;
 
-using nova.Hra;
 
 namespace server4
 {
@@ -529,16 +527,16 @@ namespace server4
             ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new cbarvaToolStrip());
 
             //inicializace modulu v zakladni strince
-            predek_mengine.nactimodul(caplikace.amodules[0], this);
+            predek_mengine.nactimodul((cmodul)caplikace.amodules[0], this);
             // Each slot takes a fixed position in caplikace.amodules, so the order of that array
             // must match these controls.
-            predek_marmour.nactimodul(caplikace.amodules[1], this);
-            predek_mweapon.nactimodul(caplikace.amodules[2], this);
-            predek_mradar.nactimodul(caplikace.amodules[3], this);
-            predek_mcolonize.nactimodul(caplikace.amodules[4], this);
-            predek_mconstructor.nactimodul(caplikace.amodules[5], this);
-            predek_mhangar.nactimodul(caplikace.amodules[6], this);
-            predek_mtransport.nactimodul(caplikace.amodules[7], this);
+            predek_marmour.nactimodul((cmodul)caplikace.amodules[1], this);
+            predek_mweapon.nactimodul((cmodul)caplikace.amodules[2], this);
+            predek_mradar.nactimodul((cmodul)caplikace.amodules[3], this);
+            predek_mcolonize.nactimodul((cmodul)caplikace.amodules[4], this);
+            predek_mconstructor.nactimodul((cmodul)caplikace.amodules[5], this);
+            predek_mhangar.nactimodul((cmodul)caplikace.amodules[6], this);
+            predek_mtransport.nactimodul((cmodul)caplikace.amodules[7], this);
             //polozky
             editace(false);
             // The form starts with nothing selected, so delete and rename stay off until detail()

@@ -417,6 +417,7 @@ namespace server4
                 if (((chrac)ahrac[ihrac]).tah())
                 {                    
                     cmapa.radardetect();
+                    aktualnihrac.pribeh();
                     report();                
                     break;
                 }
@@ -466,6 +467,24 @@ namespace server4
             data = (mujarraylist)binform.Deserialize(openFileStream);
             openFileStream.Close();
             return data;
+        }
+        // hra se uklada jednim grafem, aby planety a hraci dal sdileli tytez objekty (vlastnik, cile flotil)
+        public static void ulozhru()
+        {
+            Directory.CreateDirectory("save");
+            Stream saveFileStream = File.Create("save/" + CSAVEHRAC);
+            new BinaryFormatter().Serialize(saveFileStream, new mujarraylist { ahrac, cmapa.aplanet, tahpocet, ihrac });
+            saveFileStream.Close();
+        }
+        public static void nactihru()
+        {
+            mujarraylist data = load(CSAVEHRAC);
+            ahrac = (mujarraylist)data[0];
+            cmapa.aplanet = (mujarraylistmap)data[1];
+            tahpocet = (int)data[2];
+            ihrac = (int)data[3];
+            cmapa.najdiobjekt(null);
+            aktualnihrac.infopanel(cmapa.fhlavni);
         }
         public static void xmlulozkonfiguraci()
         {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using nvektor;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using nutility;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace server4
 {
@@ -1077,6 +1077,56 @@ namespace server4
                     caplikace.font8,
                         caplikace.brushyellow,
                         x -dx + druh.Obrwidth_get/2 - s.Length*3, y - dy +druh.Obrheight_get+12);
+            }
+        }
+        /// <summary>
+        /// Writes the battle for the 3D view into GameRunner.soubor (a .tmp file in caplikace.adresar):
+        /// this fleet (id 1) and every enemy fleet within 25 that is no Traders' (id 2), each with its
+        /// owner and index, and their ships. The view's model is named after the ship's class. Returns
+        /// the file's name, which the view writes its outcome into, for xmlfor3Dafter.
+        /// </summary>
+        public string xmlfor3D()
+        {
+            XmlTextWriter w = new XmlTextWriter(GameRunner.soubor, System.Text.Encoding.UTF8);
+            w.WriteStartElement("fleet3d");
+            foreach (chrac ch in caplikace.ahrac)
+                foreach (cfleet f in ch.afleet)
+                    if (f == this || (ch.index != Idciv && ch.civilizaceget != "Traders" && vzdalenostok(f, 25)))
+                    {
+                        w.WriteStartElement("fleet");
+                        w.WriteAttributeString("id", f == this ? "1" : "2");
+                        w.WriteAttributeString("hrac", ch.index.ToString());
+                        w.WriteAttributeString("index", f.index.ToString());
+                        foreach (cship s in f.aship)
+                        {
+                            w.WriteStartElement("ship");
+                            string[] a = { "index", s.index.ToString(), "jmeno", s.jmeno, "trida", s.druh.trida.jmeno, "civilizace", ch.civilizaceget,
+                                "soubor", s.druh.trida.jmeno, "speed", s.druh.Speed.ToString(), "attack", s.druh.attack.ToString(),
+                                "firerange", s.druh.firerange.ToString(), "damage", s.damage.ToString(), "damagemax", s.druh.damagemax.ToString() };
+                            for (int i = 0; i < a.Length; i += 2) w.WriteAttributeString(a[i], a[i + 1]);
+                            w.WriteEndElement();
+                        }
+                        w.WriteEndElement();
+                    }
+            w.WriteEndElement();
+            w.Close();
+            return GameRunner.soubor;
+        }
+
+        /// <summary>
+        /// Reads the view's outcome (per fleet its owner and index, per ship its index and damage),
+        /// sets the ships' damage and removes the destroyed ones.
+        /// </summary>
+        public void xmlfor3Dafter(string soubor)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(soubor);
+            foreach (XmlElement zf in xml.DocumentElement.ChildNodes)
+            {
+                cfleet f = (cfleet)((chrac)caplikace.ahrac.najdi(int.Parse(zf.GetAttribute("hrac")))).afleet.najdi(int.Parse(zf.GetAttribute("index")));
+                foreach (XmlElement z in zf.ChildNodes)
+                    ((cship)f.aship.najdi(int.Parse(z.GetAttribute("index")))).damage = int.Parse(z.GetAttribute("damage"));
+                f.kontrolanaznicenelode();
             }
         }
         private delegate cship druhlode(cship s);

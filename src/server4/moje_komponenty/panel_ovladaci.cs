@@ -107,7 +107,7 @@ namespace server4.moje_komponenty
             }
             else
             {
-                cspacestation upgrade = ((cfleet)objekt).upgradespacestation(this);
+                cfleet upgrade = ((cfleet)objekt).upgradespacestation(this);
                 if (upgrade != null) { Fspacestation fak = new Fspacestation((cfleet)objekt); fak.ShowDialog(); }
             }
             // Hides the button once no construction or upgrade is in range.

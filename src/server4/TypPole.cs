@@ -1,0 +1,4 @@
+namespace server4
+{
+    public enum TypPole { Ground, Space }
+}

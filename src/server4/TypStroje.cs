@@ -1,0 +1,4 @@
+namespace server4
+{
+    public enum TypStroje { Ship, Fighter, Tank, Infantry, Spacestation }
+}
