@@ -221,7 +221,7 @@ namespace server4
         public static cprehravac prehravac;
         static int ihrac = 0;
        
-        public static string adresar = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Galaxie" + CCVERZE + "\\";
+        public static string adresar = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Galaxie" + CCVERZE + "/";
                
         public static string adresaraplikace = Directory.GetCurrentDirectory();
 
@@ -348,6 +348,7 @@ namespace server4
 
         public static void nastavhrace()
         {
+            ihrac = 0;
             ahrac.Clear();           
             ahrac.Add(new chrac(0, "Hrac1", true, (cciv)aciv[0]));
             ((chrac)ahrac[0]).newgame("Vega");

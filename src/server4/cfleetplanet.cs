@@ -95,11 +95,11 @@ namespace server4
             else
             {
                 caplikace.deletetemp();
-                string zaloha = xmlfor3D();
+                string zaloha = ((cfleet)this).xmlfor3D();
                 Thread th = new Thread(new ThreadStart(new GameRunner().runXNApohled));
                 th.Start();
                 th.Join();
-                xmlfor3Dafter(zaloha);
+                ((cfleet)this).xmlfor3Dafter(zaloha);
             }
             caplikace.reportadd("Battle", this, "Battle with " + f.Hrac.civilizaceget + ": lost " + (n1 - aship.Count) + " of " + n1 + ", the enemy lost " + (n2 - f.aship.Count) + " of " + n2 + ".");
         }
@@ -109,16 +109,6 @@ namespace server4
             if (aship.Count == 0) return;
             foreach (cship s in aship) s.damage += Math.Max(1, utok / aship.Count * 100 / (100 + s.druh.defence));
             kontrolanaznicenelode();
-        }
-
-        public string xmlfor3D()
-        {
-            throw new NotImplementedException("issue 11");
-        }
-
-        public void xmlfor3Dafter(string zaloha)
-        {
-            throw new NotImplementedException("issue 11");
         }
     }
 }

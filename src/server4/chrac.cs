@@ -167,7 +167,7 @@ namespace server4
             if (caplikace.tahpocet >= caplikace.CTAHSCORPION && zprava(TypZprava.Scorpion_help))
             {
                 cgmapobject alfa = (cgmapobject)cmapa.astar.najdi("Alfa") ?? (cgmapobject)cmapa.astar[cmapa.astar.Count - 1];
-                rebelove.newspacestation(alfa.xget + 150, alfa.yget + 40).jmeno = CSCORPION;
+                rebelove.newspacestation(alfa.xget + 250, alfa.yget - 150).jmeno = CSCORPION;
             }
             if (scorpion != null && scorpion.Visible && zprava(TypZprava.Scorpion_discover))
             {
