@@ -114,7 +114,7 @@ namespace server4
 
         private void predek_bt_about_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("Galaxie " + caplikace.CCVERZE + "\r\n" + caplikace.CCOPYRIGHT + "\r\n" + caplikace.CWWWHOME, predek_bt_about.Text);
+            MessageBox.Show(caplikace.CCVERZE + "\r\n" + caplikace.CCOPYRIGHT + "\r\n" + caplikace.CWWWHOME, predek_bt_about.Text);
         }
 
         private void predek_bt_exit_Click(object sender, EventArgs e)
