@@ -38,6 +38,7 @@ namespace server4
             caplikace.xmlnactikonfiguraci();
             foreach (ToolStripItem i in menu.Items) caplikace.lokalizace(i);
             foreach (ToolStripItem i in toolStrip1.Items) caplikace.lokalizace(i);
+            foreach (Control c in panel_ovladaci1.Controls) caplikace.lokalizace(c);
             caplikace.nacti(this);
             panel_ovladaci1.info(null, "");
             panel_ovladaci1.speed0();
