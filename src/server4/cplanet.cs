@@ -221,12 +221,12 @@ namespace  server4
 		public int Terraform_get
 			{
 			get {
-				// The planet type's base is plus 20 inside the life zone, plus the overpopulation
+				// The planet type's base is plus 20 inside the life zone, minus the overpopulation
 				// term, plus the buildings. The result is clamped to 0..100.
 				int vysledek=druh.terraform;
 				if (zona_zivota==true)vysledek=vysledek+20;
 				
-				vysledek=vysledek+Terraform_prelidneni;
+				vysledek=vysledek-Terraform_prelidneni;
 
 
 				vysledek=vysledek+terenmapa.vypocet(TypParametru.Terraform,colonysize,asurovina);
@@ -276,7 +276,7 @@ namespace  server4
 				if (prTR<0)prTR=0;
 				int prGR=Happy_government_get;
 				if (prGR<0)prGR=0;
-				return 5+prTR+prGR+Happy_government_get+Terraform_happy_get;
+				return 5+prTR+prGR+Terraform_happy_get;
 				}
 		}
 		private int Unhappy_get
@@ -284,8 +284,8 @@ namespace  server4
 		get {
 				int nsTR=-1*Happy_vzdalenost_get;
 				if (nsTR<0)nsTR=0;
-				int nsGR=Happy_government_get;
-				if (nsTR>0)nsTR=0;
+				int nsGR=-1*Happy_government_get;
+				if (nsGR<0)nsGR=0;
 				return this.colonysize+nsTR+nsGR;
 				}
 			}
@@ -1258,7 +1258,7 @@ namespace  server4
 								{
 								// There is one palace per player. A palace completed here removes
 								// the one on the previous capital.
-								colony.terenmapa.zrusstavbu(caplikace.CBUILDPALAC);
+								if (colony!=null) colony.terenmapa.zrusstavbu(caplikace.CBUILDPALAC);
 								}
 							caplikace.reportadd("",this,"Dokončena stavba '"+sp.druh.jmeno+"'");
 							}

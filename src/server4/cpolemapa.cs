@@ -396,7 +396,7 @@ namespace server4
 			foreach (cpolestavba b in apolestavba) b.kresli(g, apole);
 			if (stavbavyber==null || fplaneta.checkresourcemanager.Checked) return;
 			foreach (cpole p in apole) if (lze(stavbavyber, p)) p.kresli_dostupne(g);
-			g.DrawString("Build: "+stavbavyber.jmeno+" (right button: cancel)", caplikace.font10bold, caplikace.brushyellow, 280, 35);
+			g.DrawString("Build: "+stavbavyber.jmeno+" (right button: cancel)", caplikace.font10bold, caplikace.brushyellow, 280, 100);
 			if (indexmys<0) return;
 			cpole pm=(cpole)apole[indexmys];
 			bool ok=lze(stavbavyber, pm);
