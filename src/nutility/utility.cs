@@ -102,7 +102,8 @@ namespace nutility
 
         public static void wwwopen(string adresa)
         {
-            Process.Start(adresa.StartsWith("http") ? adresa : "http://" + adresa);
+            try { Process.Start(adresa.StartsWith("http") ? adresa : "http://" + adresa); }
+            catch (System.ComponentModel.Win32Exception e) { errortxt(-1, adresa + ": " + e.Message); }
         }
     }
 }

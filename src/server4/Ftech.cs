@@ -34,6 +34,7 @@ namespace server4
 				row.Location = new Point(5, y);
 				Controls.Add(row);
 				row.nactitech(tech, sciencetah, this);
+				row.Width = pbox.Left - 10; // the row scales itself wider with the font under Mono
 				y += row.Height + 3;
 			}
 		}

@@ -42,6 +42,7 @@ namespace server4
 		{
 			this.tezba=tezba;
 			this.spotreba=spotreba;
+			planeta.Hrac.traderoutesexportimport(planeta, surovinadruh, out export, out import, true);
 		}
 
 		/// <summary>

@@ -27,8 +27,8 @@ namespace server4
 			else if (modul != null) popis = modul.popis;
 		}
 
-		/// <summary>Science a level costs: 50 for level 0, then 50 more per level.</summary>
-		public int Cena { get { return 50 * (level + 1); } }
+		/// <summary>Science a level costs: 10 for level 0, then 10 more per level.</summary>
+		public int Cena { get { return 10 * (level + 1); } }
 
 		/// <summary>
 		/// What the level gives: Basic research the highest level of the other techs, Fleet navigation

@@ -1150,9 +1150,9 @@ namespace server4
 
         public override void info(server4.moje_komponenty.panel_ovladaci fp)
         {
+            fp.info(this, Hrac.civilizaceget, traderoute.Info);
             fp.binfo.Visible = true;
             fp.binfo.Text = "Tradeship info";
-            fp.info(this, Hrac.civilizaceget, traderoute.Info);
         }
 
         /// <summary>

@@ -162,7 +162,7 @@ namespace server4.moje_komponenty
 
         private void binfo_Click(object sender, EventArgs e)
         {
-            if (objekt is cfleet)
+            if (objekt is cfleet && !(objekt is cfleettrade))
             {
                 Fspacestation fak = new Fspacestation((cfleet)objekt);
                 fak.ShowDialog();
