@@ -26,6 +26,10 @@ namespace server4
             grid.RowHeadersVisible = false;
             grid.MultiSelect = false;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // the design pictures write the name in white, as on the workshop's dark list
+            grid.BackgroundColor = grid.DefaultCellStyle.BackColor = Color.FromArgb(20, 25, 50);
+            grid.DefaultCellStyle.ForeColor = Color.White;
+            grid.DefaultCellStyle.SelectionBackColor = Color.RoyalBlue;
             grid.Columns.Add(new DataGridViewImageColumn() { Name = "cobr", HeaderText = "Design", Width = 190 });
             grid.Columns.Add("cjmeno", "Name");
             grid.Columns["cjmeno"].Visible = false;

@@ -71,7 +71,7 @@ namespace server4
                 grid.graf(h, 331, k, 100, e.Graphics, caplikace.obrgraf3Dgreen);
                 // The green bar is always drawn at full 100; the red one is the fraction times
                 // 100, e.g. 0.35 gives 35.
-                grid.graf(Convert.ToInt32(Convert.ToDecimal(grid["cdamagevalue", e.RowIndex].Value) * 100), 331, k - 7, 100, e.Graphics, caplikace.obrgraf3Dred);
+                grid.graf(Convert.ToInt32(Convert.ToDecimal(grid["cdamagevalue", e.RowIndex].Value) * 100), 331, k, 100, e.Graphics, caplikace.obrgraf3Dred);
             }
         }
 

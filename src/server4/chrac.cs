@@ -147,7 +147,7 @@ namespace server4
             }
             ctech tech = (ctech)atech.najdi(iactualscience);
             if (tech.level < zakladnivyzkumlevelget && tech.pridejvedu(ctech.sciencetah(this)) && human)
-                caplikace.reportadd(tech.jmeno, null, "Research: " + tech.jmeno + " reached level " + tech.level);
+                caplikace.reportadd(caplikace.amodules.najdi(tech.jmeno) == null ? tech.jmeno : caplikace.CBUTTONDESIGN, null, "Research: " + tech.jmeno + " reached level " + tech.level);
             if (human) ctraderoute.tah(this);
             kreditzmena = (int)(kredit - kreditpred);
             return human;

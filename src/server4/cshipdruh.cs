@@ -46,7 +46,7 @@ namespace server4
         public void delmodul(DataGridView grid, int row)
         {
             if (row < 0) return;
-            amodul.Remove(new KeyValuePair<string, int>((string)grid["cmodul", row].Value, Convert.ToInt32(grid["clevel", row].Value)));
+            amodul.RemoveAt(row);
             prepocti();
             listmodul(grid);
         }
