@@ -115,7 +115,6 @@ namespace server4
             this.panel_ovladaci1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.panel_ovladaci1.Location = new System.Drawing.Point(0, 539);
             this.panel_ovladaci1.Name = "panel_ovladaci1";
-            this.panel_ovladaci1.Size = new System.Drawing.Size(275, 170);
             // 
             // Form1
             // 

@@ -13,6 +13,7 @@ namespace server4
         public Form1()
         {
             InitializeComponent();
+            panel_ovladaci1.Top = toolStrip1.Top - panel_ovladaci1.Height; // the panel keeps its own (font-scaled) size
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
             ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new cbarvaToolStrip());
         }

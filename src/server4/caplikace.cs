@@ -349,6 +349,7 @@ namespace server4
         public static void nastavhrace()
         {
             ihrac = 0;
+            tahpocet = 0; // a new game starts in 2500 (turn 0)
             ahrac.Clear();           
             ahrac.Add(new chrac(0, "Hrac1", true, (cciv)aciv[0]));
             ((chrac)ahrac[0]).newgame("Vega");

@@ -143,19 +143,22 @@ namespace server4
         }
 
         /// <summary>
-        /// Applies the radar set by the derived class: an object with a radar sees itself.
+        /// Sets the radar in the derived class (a planet's buildings, a fleet's ships); a star has none.
         /// </summary>
         protected virtual void radarrange()
         {
-            if (radar > 0) Visible = true;
         }
 
         /// <summary>
-        /// The object's turn: its radar is recomputed; true when it is visible.
+        /// The object's turn and visibility test: its radar is recomputed and it becomes visible when
+        /// a human planet or fleet has it in radar range (the human's own objects always: distance 0);
+        /// true when it is visible. Another player's planet, once found, stays visible.
         /// </summary>
         public virtual bool tah()
         {
             radarrange();
+            foreach (cplanet p in cmapa.aplanet) if (p.Human && p.vzdalenostok(this, p.radar)) Visible = true;
+            foreach (cfleet f in caplikace.humanhrac.afleet) if (f.vzdalenostok(this, f.radar)) Visible = true;
             return Visible;
         }
     }

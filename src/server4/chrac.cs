@@ -176,7 +176,8 @@ namespace server4
                 newspacestation(scorpion.xget, scorpion.yget).jmeno = CSCORPION;
             }
             foreach (cfleet f in pirati.afleet) if (f.Visible && zprava(TypZprava.Pirates_first)) break;
-            foreach (cplanet p in cmapa.aplanet) if (p.Idciv == pirati.index && p.Visible && zprava(TypZprava.Pirates_base)) break;
+            cplanet zakladna = pirati.Hlavnikolonie; // the pirates' home planet (Lindos), not any planet they colonized
+            if (zakladna != null && zakladna.Visible) zprava(TypZprava.Pirates_base);
         }
 
         /// <summary>Shows the story report unless it was shown already; true when shown now.</summary>
