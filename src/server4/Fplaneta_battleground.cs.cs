@@ -835,10 +835,8 @@ namespace server4
             public bool  endturn(Fplaneta_battleground f)
             {
                 bool bojdal=true;
-                // Each computer unit that has not moved this turn steps one diagonal cell toward a
-                // human unit. The search breaks on the first human found closer than 100000, not
-                // necessarily the nearest one. With no human left, the method stops and returns
-                // false.
+                // Each computer unit that has not moved this turn steps one diagonal cell toward the
+                // nearest human unit. With no human left, the method stops and returns false.
                 double vzdalenost;
                 cpolebattle najblizsipole = null;
                 foreach (cpolebattle p in apole)
@@ -869,7 +867,6 @@ namespace server4
                                         {
                                             vzdalenost = utility.delka(p.x, p.y, o.x, o.y);
                                             najblizsipole = o;
-                                            break;
                                         }
 
                             }

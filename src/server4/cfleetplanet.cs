@@ -82,6 +82,7 @@ namespace server4
         /// </summary>
         public void combat(cfleet f)
         {
+            if (aship.Count == 0 || f.aship.Count == 0) return; // a fleet emptied earlier this turn
             TypStroje[] t = { TypStroje.Ship, TypStroje.Fighter, TypStroje.Spacestation };
             int p1 = power(t), p2 = f.power(t), n1 = aship.Count, n2 = f.aship.Count;
             if (caplikace.autobitvaoption == 1 && (p1 >= 2 * p2 || p2 >= 2 * p1))
