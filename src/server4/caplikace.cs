@@ -480,6 +480,7 @@ namespace server4
         }
         public static void nactihru()
         {
+            if (!File.Exists("save/" + CSAVEHRAC)) { utility.errortxt(-1, "No saved game."); return; }
             mujarraylist data = load(CSAVEHRAC);
             ahrac = (mujarraylist)data[0];
             cmapa.aplanet = (mujarraylistmap)data[1];
