@@ -85,12 +85,11 @@ namespace nutility
         /// </summary>
         public static int obrradazasebou(Graphics g, int n, int max, Bitmap on, Bitmap off, int x, int y, int width)
         {
-            Bitmap vzor = off ?? on;
-            int naradek = Math.Max(1, width / vzor.Width);
+            int naradek = Math.Max(1, width / off.Width);
             int pocet = Math.Max(n, max);
             for (int i = 0; i < pocet; i++)
-                g.DrawImage(i < n ? on : off, x + (i % naradek) * vzor.Width, y + (i / naradek) * vzor.Height);
-            return y + (pocet + naradek - 1) / naradek * vzor.Height;
+                g.DrawImage(i < n ? on : off, x + (i % naradek) * off.Width, y + (i / naradek) * off.Height);
+            return y + (pocet + naradek - 1) / naradek * off.Height;
         }
 
         public static void obrgradient(Graphics g, Size velikost, Color od, Color k)

@@ -48,7 +48,6 @@ namespace server4
             {
                 string m = cmodul.Text;
                 kon.upgradespacestation(m.Substring(0, m.LastIndexOf(' ')), Convert.ToInt32(m.Substring(m.LastIndexOf(' '))));
-                gridmodul.Rows.Clear();
                 druh.listmodul(gridmodul);
                 bupgrade.Enabled = kon.constructionupgradeinrange() == sta;
                 Invalidate();

@@ -8,7 +8,7 @@ namespace server4
     /// </summary>
     public class GameRunner
     {
-        public static string soubor { get { return (caplikace.adresar + caplikace.CTEMPFLEET + ".tmp").Replace('\\', '/'); } }
+        public static string soubor { get { return caplikace.adresar + caplikace.CTEMPFLEET + ".tmp"; } }
 
         public void runXNApohled()
         {

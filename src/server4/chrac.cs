@@ -51,12 +51,11 @@ namespace server4
         }
 
         /// <summary>A design of level 0 modules; a null class follows the hull.</summary>
-        private cshipdruh navrh(string jmeno, string trida, params string[] moduly)
+        private void navrh(string jmeno, string trida, params string[] moduly)
         {
             cshipdruh d = new cshipdruh(shipdruhnew().index, jmeno, (ctrida)caplikace.ashipclass.najdi(trida ?? ""));
             foreach (string m in moduly) d.addmodul(m, 0);
             ashipdruh.Add(d);
-            return d;
         }
 
         public string civilizaceget { get { return civ.jmeno; } }
@@ -166,7 +165,7 @@ namespace server4
             cfleet scorpion = (cfleet)rebelove.afleet.najdi(CSCORPION);
             if (caplikace.tahpocet >= caplikace.CTAHSCORPION && zprava(TypZprava.Scorpion_help))
             {
-                cgmapobject alfa = (cgmapobject)cmapa.astar.najdi("Alfa") ?? (cgmapobject)cmapa.astar[cmapa.astar.Count - 1];
+                cgmapobject alfa = (cgmapobject)cmapa.astar.najdi("Alfa");
                 rebelove.newspacestation(alfa.xget + 250, alfa.yget - 150).jmeno = CSCORPION;
             }
             if (scorpion != null && scorpion.Visible && zprava(TypZprava.Scorpion_discover))

@@ -46,11 +46,10 @@ namespace server4
 
 		public string Info { get { return jmeno + ": " + odkud.jmeno + " -> " + mistocil.jmeno + ", " + Objem + " (" + Stav + ")"; } }
 
-		/// <summary>On arrival: true while the route holds; its next convoy leaves on the owner's next turn.</summary>
-		public bool firstroutetest()
+		/// <summary>On arrival: the route's next convoy leaves on the owner's next turn.</summary>
+		public void firstroutetest()
 		{
 			naceste = false;
-			return Objem > 0;
 		}
 
 		public void pirated()

@@ -54,7 +54,7 @@ namespace server4
 			Rectangle old=Rect;
 			PointF c=(PointF)trasa[cil];
 			float dx=c.X-pozice.X, dy=c.Y-pozice.Y;
-			float d=(float)Math.Sqrt(dx*dx+dy*dy);
+			float d=(float)nutility.utility.delka(pozice.X, pozice.Y, c.X, c.Y);
 			if (d<=CKROK)
 			{
 				pozice=c;

@@ -83,7 +83,7 @@ namespace Microsoft.Xna.Framework
         public GraphicsDeviceManager(Game game) { game.GraphicsDevice = new Graphics.GraphicsDevice(); }
     }
 
-    /// <summary>Run calls Initialize (whose base calls LoadContent) once, then Update and Draw with a fixed
+    /// <summary>Run calls LoadContent once, then Update and Draw with a fixed
     /// frame time of 1/60 s until Exit is called or CMAXCAS of game time has passed.</summary>
     public class Game
     {
@@ -94,7 +94,7 @@ namespace Microsoft.Xna.Framework
 
         public void Run()
         {
-            Initialize();
+            LoadContent();
             for (TimeSpan t = CKROK; !konec && t <= CMAXCAS; t += CKROK)
             {
                 GameTime gt = new GameTime(t, CKROK);
@@ -104,7 +104,6 @@ namespace Microsoft.Xna.Framework
         }
 
         public void Exit() { konec = true; }
-        protected virtual void Initialize() { LoadContent(); }
         protected virtual void LoadContent() { }
         protected virtual void Update(GameTime gameTime) { }
         protected virtual void Draw(GameTime gameTime) { }
