@@ -38,7 +38,10 @@ namespace server4
             cmodul.DropDownStyle = ComboBoxStyle.DropDownList;
             cmodul.SetBounds(250, 330, 200, 25);
             foreach (string m in new string[] { caplikace.CMODULWEAPON, caplikace.CMODULARMOUR, caplikace.CMODULRADAR, caplikace.CMODULHANGAR })
-                cmodul.Items.Add(m + " " + Math.Max(0, sta.Hrac.sciencelevel(m) - 1));
+            {
+                ctech tech = (ctech)sta.Hrac.atech.najdi(m);
+                cmodul.Items.Add(m + " " + Math.Max(0, (tech != null ? tech.level : 1) - 1));
+            }
             cmodul.SelectedIndex = 0;
             Button bupgrade = new Button();
             bupgrade.Text = caplikace.CTEXTUPGRADESPACESTATION;

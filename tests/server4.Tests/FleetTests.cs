@@ -155,6 +155,8 @@ namespace server4.Tests
             Fspacestation dlg = new Fspacestation(f);
             dlg.Show();
             ComboBox modul = dlg.Controls.OfType<ComboBox>().Single();
+            // the workshop's highest radar level, not the radar range the tech gives
+            Assert.Contains(caplikace.CMODULRADAR + " " + (((ctech)human.atech.najdi(caplikace.CMODULRADAR)).level - 1), modul.Items.Cast<string>());
             modul.SelectedItem = modul.Items.Cast<string>().Single(m => m.StartsWith(caplikace.CMODULWEAPON));
             Button upgrade = dlg.Controls.OfType<Button>().Single();
             upgrade.PerformClick();
