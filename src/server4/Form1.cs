@@ -106,7 +106,7 @@ namespace server4
 
         private void predek_bt_save_Click(object sender, EventArgs e)
         {
-            caplikace.ulozhru();
+            if (caplikace.ahrac.Count > 0) caplikace.ulozhru();
         }
 
         private void predek_bt_options_Click(object sender, EventArgs e)
@@ -126,27 +126,27 @@ namespace server4
 
         private void toolStripB_Research_Click(object sender, EventArgs e)
         {
-            new Ftech().ShowDialog();
+            if (caplikace.ahrac.Count > 0) new Ftech().ShowDialog();
         }
 
         private void summarybuild_Click(object sender, EventArgs e)
         {
-            new Fprehled_cost(true).ShowDialog();
+            if (caplikace.ahrac.Count > 0) new Fprehled_cost(true).ShowDialog();
         }
 
         private void summaryships_Click(object sender, EventArgs e)
         {
-            new Fprehled_cost(false).ShowDialog();
+            if (caplikace.ahrac.Count > 0) new Fprehled_cost(false).ShowDialog();
         }
 
         private void summarytrade_Click(object sender, EventArgs e)
         {
-            new Fprehled_traderoutes().ShowDialog();
+            if (caplikace.ahrac.Count > 0) new Fprehled_traderoutes().ShowDialog();
         }
 
         private void bworkshop_Click(object sender, EventArgs e)
         {
-            new Fworkshop().ShowDialog();
+            if (caplikace.ahrac.Count > 0) new Fworkshop().ShowDialog();
         }
     }
 }

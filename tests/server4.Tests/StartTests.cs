@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using server4;
 using Xunit;
@@ -16,6 +19,24 @@ namespace server4.Tests
             Assert.Equal(6, caplikace.ahrac.Count);
             Assert.True(((cplanet)cmapa.aplanet.najdi("Vega")).Human);
             Assert.Single(human.afleet);
+        }
+
+        [Fact]
+        public void Before_a_game_research_the_summaries_workshop_and_save_do_nothing()
+        {
+            Form1 form = Hra.Start();
+            caplikace.ahrac.Clear();
+            Directory.CreateDirectory("save");
+            File.WriteAllText("save/" + caplikace.CSAVEHRAC, "earlier");
+            ToolStrip ts = form.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip));
+            ToolStripItemCollection summary = ((ToolStripDropDownItem)ts.Items["toolStripB_Summary"]).DropDownItems;
+            Assert.Empty(Dialogy.Zavirej(() =>
+            {
+                foreach (ToolStripItem i in new[] { ts.Items["toolStripB_Research"], summary["summarybuild"], summary["summaryships"],
+                    summary["summarytrade"], ts.Items["bworkshop"], form.MainMenuStrip.Items["predek_bt_save"] })
+                    i.PerformClick();
+            }));
+            Assert.Equal("earlier", File.ReadAllText("save/" + caplikace.CSAVEHRAC));
         }
 
         [Fact]
