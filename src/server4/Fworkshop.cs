@@ -773,11 +773,11 @@ namespace server4
         //odstranit Hull
         private void toolStripB_delete_Click(object sender, EventArgs e)
         {
-            // Removal and the UI reset happen only when shipdruhinships returns true. Otherwise
-            // nothing changes.
-            if (caplikace.aktualnihrac.shipdruhinships(textjmeno.Text.Replace("*", "")))
+            // The selected design is removed, whatever the name box holds. Removal and the UI
+            // reset happen only when shipdruhinships returns true. Otherwise nothing changes.
+            if (caplikace.aktualnihrac.shipdruhinships(shipdruh.jmeno))
             {
-                caplikace.aktualnihrac.shipdruhremove(textjmeno.Text.Replace("*", ""));
+                caplikace.aktualnihrac.shipdruhremove(shipdruh.jmeno);
                 nactigrid_shipdruh();
                 textjmeno.Text = "";
                 dataGridView1.Rows.Clear();

@@ -464,11 +464,35 @@ namespace server4
         {
             mujarraylist data;
             data = new mujarraylist();
-            BinaryFormatter binform = new BinaryFormatter();
-            Stream openFileStream = File.OpenRead("save/" + jmeno);
-            data = (mujarraylist)binform.Deserialize(openFileStream);
-            openFileStream.Close();
+            BinaryFormatter binform = new BinaryFormatter { Binder = new savebinder() };
+            using (Stream openFileStream = File.OpenRead("save/" + jmeno))
+                data = (mujarraylist)binform.Deserialize(openFileStream);
             return data;
+        }
+        /// <summary>
+        /// Load reads only what a save holds: the game's own types and the framework types in it
+        /// (pictures, colours, lists and the fleet's delegate); any other type is refused.
+        /// </summary>
+        class savebinder : System.Runtime.Serialization.SerializationBinder
+        {
+            static readonly Type[] povolene = { typeof(string), typeof(int), typeof(Bitmap), typeof(Color),
+                typeof(System.Collections.Generic.List<>), typeof(System.Collections.Generic.KeyValuePair<,>),
+                Type.GetType("System.DelegateSerializationHolder"), Type.GetType("System.DelegateSerializationHolder+DelegateEntry"),
+                Type.GetType("System.Reflection.MemberInfoSerializationHolder") };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (!povoleny(t)) throw new System.Runtime.Serialization.SerializationException("No type of a saved game: " + typeName);
+                return t;
+            }
+
+            static bool povoleny(Type t)
+            {
+                if (t != null && t.IsConstructedGenericType)
+                    return povoleny(t.GetGenericTypeDefinition()) && Array.TrueForAll(t.GetGenericArguments(), povoleny);
+                return t != null && (t.Assembly == typeof(caplikace).Assembly || Array.IndexOf(povolene, t) >= 0);
+            }
         }
         // hra se uklada jednim grafem, aby planety a hraci dal sdileli tytez objekty (vlastnik, cile flotil)
         public static void ulozhru()
@@ -524,7 +548,7 @@ namespace server4
             }
             finally
             {          
-                writer.Close();
+                if (writer != null) writer.Close();
                 
             }
         }

@@ -180,11 +180,13 @@ namespace server4
 
         public virtual void info(Graphics dc, int x, int y)
         {
-            Font font = new Font("Verdana", 8);
-            dc.DrawImage(obrnahled, x, y);
-            // The name is placed 110 pixels below the preview's top regardless of the preview's
-            // height.
-            dc.DrawString(jmeno, font, caplikace.brushokr, x+5, y+110);
+            using (Font font = new Font("Verdana", 8))
+            {
+                dc.DrawImage(obrnahled, x, y);
+                // The name is placed 110 pixels below the preview's top regardless of the
+                // preview's height.
+                dc.DrawString(jmeno, font, caplikace.brushokr, x+5, y+110);
+            }
         }
 
     }

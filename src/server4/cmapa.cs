@@ -133,8 +133,8 @@ namespace server4
                 aktualniobjekt.aktualniobjekt(g, deltax, deltay);
             }
             radar.kresli(g, deltax, deltay);
-            ImageAttributes nonpremultiplied = alphablending();
-            g.DrawImage(obrradarpodklad, new Rectangle(0,0,fhlavni.Width,fhlavni.Height),0,0,fhlavni.Width,fhlavni.Height,units,nonpremultiplied);
+            using (ImageAttributes nonpremultiplied = alphablending())
+                g.DrawImage(obrradarpodklad, new Rectangle(0,0,fhlavni.Width,fhlavni.Height),0,0,fhlavni.Width,fhlavni.Height,units,nonpremultiplied);
             PanelOvladaci.Invalidate();
             
             gr.Dispose();

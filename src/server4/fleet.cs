@@ -20,6 +20,7 @@ namespace server4
         protected cdruhfleet druh;
 
         private cfleet.druhlode dcolonyin = new cfleet.druhlode(colonyin);
+        private static Random nahoda = new Random(); // one generator, so convoys rolling in one turn roll apart
         private cfleetplanet cilobjekt;
         private cplanet cilplanetcolonize;
         private cplanet cilplanethuman;
@@ -86,8 +87,10 @@ namespace server4
                 else
                 {
                     // Units that are not Ship class (fighters, ground units) are added with no
-                    // fleet-size check. Their hangar and transport limits are enforced later by
-                    // kapacitakontrola.
+                    // fleet-size check, a station takes only fighters. Their hangar and transport
+                    // limits are enforced later by kapacitakontrola.
+                    if ((Spacestation!=null) && (!pship.druh.trida.Fighter))
+                        return Typerroraddship.Spacestationfleet;
                     base.addship(pship);
                     return Typerroraddship.OK;
                 }
@@ -670,7 +673,7 @@ namespace server4
                         // to 9, so the chance of a 7 is 1 in 9.
                         if ((caplikace.tahpocet + index) % 10 == 0)
                         {
-                            Random r = new Random(); 
+                            Random r = nahoda;
                             int pirat = r.Next(1, 10);
                             if (pirat == 7)
                             {
@@ -1065,7 +1068,7 @@ namespace server4
             //kreslí cíl - pokud máme pohyb a není to jen enemy flotila
             if (this.Human) if ((x != cx) || (y != cy))
                     dc.DrawLine(
-                      new System.Drawing.Pen(System.Drawing.Color.White), 
+                      System.Drawing.Pens.White, 
                       System.Convert.ToInt32(x + druh.Obrwidth_get / 2 - dx), 
                       System.Convert.ToInt32(y + druh.Obrheight_get / 2 - dy), 
                       System.Convert.ToInt32(cx - dx), System.Convert.ToInt32(cy - dy));

@@ -53,12 +53,13 @@ namespace server4.Tests
             return Hlaseni(() => Klik(f, "toolStripB_Save_Click"));
         }
 
-        /// <summary>Selects the design's row in the workshop's list and presses Delete; returns the message.</summary>
-        static string Smazat(Fworkshop f, string jmeno)
+        /// <summary>Selects the design's row in the workshop's list, types the text (if any) in the name box and presses Delete; returns the message.</summary>
+        static string Smazat(Fworkshop f, string jmeno, string text = null)
         {
             predek_grid g = Pole<predek_grid>(f, "griddruhship");
             int radek = g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["cjmeno"].Value == jmeno).Index;
             Volej(f, "griddruhship_CellEnter", null, new DataGridViewCellEventArgs(0, radek));
+            if (text != null) f.textjmeno.Text = text;
             return Hlaseni(() => Klik(f, "toolStripB_delete_Click"));
         }
 
@@ -181,8 +182,10 @@ namespace server4.Tests
                 Assert.NotNull(h.shipdruh("Hawk"));
 
                 Vega.zrusstavbulode();
-                Assert.Null(Smazat(f, "Hawk"));
+                // another design's name typed in the name box: Delete still removes the selected one
+                Assert.Null(Smazat(f, "Hawk", "Acula"));
                 Assert.Null(h.shipdruh("Hawk"));
+                Assert.NotNull(h.shipdruh("Acula"));
                 Assert.False(VSeznamu(f, "Hawk"));
                 Assert.Null(f.shipdruh);
             }

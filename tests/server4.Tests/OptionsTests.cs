@@ -1,3 +1,6 @@
+using System;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -174,6 +177,12 @@ namespace server4.Tests
             // the loaded game goes on: the fleet keeps its course
             human2.tah();
             Assert.NotEqual(x, fleet2.xget);
+
+            // a save file holding types that no game has is refused, and the game stays
+            using (Stream s = File.Create("save/" + caplikace.CSAVEHRAC))
+                new BinaryFormatter().Serialize(s, new mujarraylist { new Version(1, 0) });
+            Assert.Throws<SerializationException>(() => caplikace.nactihru());
+            Assert.Same(human2, caplikace.humanhrac);
         }
 
         [Fact]
