@@ -169,7 +169,8 @@ namespace nxna
 
         /// <summary>
         /// Order matters: the base move runs first, then firing from the new position, then the bar
-        /// follows the ship.
+        /// follows the ship. A ship whose explosion is over is moved far off the map, so it is no
+        /// one's nearest target any more.
         /// </summary>
         public override void pohyb(xnakamera kam,GraphicsDevice dev,params xnaarraylist[] amodel)
         {
@@ -178,6 +179,11 @@ namespace nxna
                 base.pohyb(kam,dev,amodel);
                 strela(kam, dev,amodel);
                 bannerpositionrefresh();
+            }
+            else
+            {
+                this.position = new Vector3(10000,10000,10000);
+                this.cara=null;
             }
         }
 

@@ -127,6 +127,16 @@ namespace server4.Tests
             Assert.True(cil.visible_get);
             xnaaplikace.gametime = Cas(3.1);
             Assert.False(cil.visible_get);
+
+            // Once its explosion is over the wreck is no one's target: an enemy further off heads
+            // for a living ship instead (a frame in Update's order, the killer gone).
+            xnaaplikace.gametime = Cas(1);
+            xnaship vrak = Lod(1, 0, 0, 10, 0, 50), zivy = Lod(1, -150, 0, 10, 0, 50), lovec = Lod(2, 200, 0, 10, 0, 50);
+            Lod(2, 30, 60, 40, 0, 50).pohyb(kamera, dev, Flotila(1, vrak), Flotila(2));
+            xnaaplikace.gametime = Cas(3.1);
+            xnaarraylist[] zbytek = { Flotila(1, vrak, zivy), Flotila(2, lovec) };
+            foreach (xnaship lod in new[] { vrak, zivy, lovec }) lod.pohyb(kamera, dev, zbytek);
+            Assert.Equal(-150, lovec.cil.X);
         }
 
         [Fact]
