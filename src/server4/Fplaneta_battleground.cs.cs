@@ -597,8 +597,8 @@ namespace server4
             /// <summary>
             /// Returns the next cell one diagonal step from oldpole toward newpole. A step is 40 in
             /// x and 20 in y. A purely vertical or horizontal target still moves diagonally,
-            /// picking whichever side is dostupne. It can return null when no cell has the computed
-            /// coordinates.
+            /// picking the side that is dostupne, else the other side if the grid has it. It can
+            /// return null when no cell has the computed coordinates.
             /// </summary>
             private cpolebattle cesta(cpolebattle oldpole, cpolebattle newpole)
             {
@@ -617,7 +617,7 @@ namespace server4
                         if (newpole.y > oldpole.y) y = oldpole.y + 20;
                         else y = oldpole.y - 20;
 
-                        if (pole(oldpole.x + 40, y).dostupne) x = oldpole.x + 40;
+                        if (pole(oldpole.x + 40, y)?.dostupne == true || pole(oldpole.x - 40, y) == null) x = oldpole.x + 40;
                         else x = oldpole.x - 40;
                         vypocitej = false;
                     }
@@ -628,7 +628,7 @@ namespace server4
                             if (newpole.x > oldpole.x) x = oldpole.x + 40;
                             else x = oldpole.x - 40;
 
-                            if (pole(x, oldpole.y + 20).dostupne) y = oldpole.y + 20;
+                            if (pole(x, oldpole.y + 20)?.dostupne == true || pole(x, oldpole.y - 20) == null) y = oldpole.y + 20;
                             else y = oldpole.y - 20;
                             vypocitej = false;
                         }
@@ -663,6 +663,7 @@ namespace server4
                 
                 //mezi poli
                 cpolebattle testpole = null;
+                cpolebattle stoji = oldpole; // the cell the unit stands on
                 // Walks one step at a time until the target is reached. When the step cell holds
                 // an enemy, a battle is fought. If the human's unit loses, it is gone and the walk
                 // stops. A computer unit keeps going whatever the result.
@@ -676,7 +677,7 @@ namespace server4
                     {
                         if (testpole.Shipground != null)
                             if (testpole.Shipground.Hrac.human)
-                                    battle(f, oldpole, testpole, lship);
+                                    battle(f, stoji, testpole, lship);
                     }
 
 
@@ -684,24 +685,25 @@ namespace server4
                     {
                         if (testpole.Shipground != null)
                             if (!testpole.Shipground.Hrac.human)
-                                if (!battle(f, oldpole, testpole, lship))//clovek prerusil tah bitkou
+                                if (!battle(f, stoji, testpole, lship))//clovek prerusil tah bitkou
                                 {
                                     return;
                                 }
                     }
 
                     // The unit moves only onto an empty cell. oldpole still advances either way,
-                    // so a blocked step leaves the unit behind while the loop keeps walking.
+                    // so the unit passes a blocked step and goes on from the cell it stands on.
                     if (lship.druh.trida.Ground)
                     if (testpole.Shipground == null)
                     {
 
                         testpole.Shipground = lship;
-                        oldpole.Shipground = null;
+                        stoji.Shipground = null;
 
                         testpole.tahtest = false;
 
-                        lship.nactismer(oldpole, testpole);
+                        lship.nactismer(stoji, testpole);
+                        stoji = testpole;
                         lship.druh.trida.prehrajzvukmove();
                         // Busy-waits on the animation, pumping messages so the form repaints.
                         // Re-entrant clicks or key presses can run during this loop.
@@ -1027,9 +1029,9 @@ namespace server4
 
         private void Fplaneta_battleground_KeyDown(object sender, KeyEventArgs e)
         {
-            // This triggers on the E key, even though the button text says Enter. KeyPreview lets
+            // This triggers on the E key and on Enter, as the button text says. KeyPreview lets
             // the form see the key before any child control does.
-            if (e.KeyCode == Keys.E)
+            if (e.KeyCode == Keys.E || e.KeyCode == Keys.Enter)
             {
                 toolB_endturn.Enabled = false;
                 terenmapa.endturn(this);

@@ -54,10 +54,10 @@ namespace server4
             foreach (cvypis v in seznam.aseznam)
             {
                 if (this.jmeno == v.jmeno) pocet++;
-                if ((this.jmeno == v.jmeno && v.hodnota >= this.pocet) ||
-                    (velikost < this.velikost))
+                if (this.jmeno == v.jmeno && v.hodnota >= this.pocet)
                     techn = false;
             }
+            if (velikost < this.velikost) techn = false;
             return techn;
         }
     }

@@ -376,8 +376,8 @@ namespace  server4
 			{
 			get{
 				// The displayed population is colonysize factorial times 1000. For example, size 3
-				// gives 6 000, and size 0 gives 0.
-				int faktorial=0;
+				// gives 6 000, and size 0 gives 0. Decimal holds it past size 9 (10! * 1000 > int).
+				decimal faktorial=0;
 				if (colonysize>0)
 					{
 					faktorial=1;
@@ -437,6 +437,8 @@ namespace  server4
 			py=py-2;
 			server4.moje_komponenty.predek_panel.kreslipas(120,py+10,70,dc,caplikace.obrfood,Terraform_food_get,10,80);
 			if (surovinadruh!=null)server4.moje_komponenty.predek_panel.kreslipas(210,py+5,70,dc,surovinadruh.Obr_get,druh.surovina_pocet,5,100);
+			gobr.Dispose();
+			obr.Dispose();
 			}
 
 		public void kresliobeznice(Graphics dc,long dx,long dy)

@@ -193,11 +193,12 @@ namespace server4
                                                                                  new float[] {0,0,0,0.5f,0}, 
                                                                                  new float[] {0,0,0,0,1}});
 
-			ImageAttributes ia = new ImageAttributes();
- 
+			using (ImageAttributes ia = new ImageAttributes())
+			{
 			ia.SetColorMatrix(m, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			
 			g.DrawImage(caplikace.obrpoledostupne, new System.Drawing.Rectangle(this.x,this.y,caplikace.obrpoledostupne.Width,caplikace.obrpoledostupne.Height),0, 0, caplikace.obrpoledostupne.Width, caplikace.obrpoledostupne.Height, GraphicsUnit.Pixel, ia);
+			}
 		}
 
 		public void kresli_dostupne(Graphics g)
@@ -208,11 +209,12 @@ namespace server4
 																					new float[] {0,0,0,0.5f,0}, 
 																					new float[] {0,0,0,0,1}});
 
-			ImageAttributes ia = new ImageAttributes();
- 
+			using (ImageAttributes ia = new ImageAttributes())
+			{
 			ia.SetColorMatrix(m, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			
 			g.DrawImage(caplikace.obrpoledostupne_light, new System.Drawing.Rectangle(this.x,this.y,caplikace.obrpoledostupne.Width,caplikace.obrpoledostupne.Height),0, 0, caplikace.obrpoledostupne.Width, caplikace.obrpoledostupne.Height, GraphicsUnit.Pixel, ia);
+			}
 		}
 
 		public void kresli_obsazene(Graphics g)
@@ -223,11 +225,12 @@ namespace server4
 																					new float[] {0,0,0,0.5f,0}, 
 																					new float[] {0,0,0,0,1}});
 
-			ImageAttributes ia = new ImageAttributes();
- 
+			using (ImageAttributes ia = new ImageAttributes())
+			{
 			ia.SetColorMatrix(m, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			
 			g.DrawImage(caplikace.obrpoleobsazene, new System.Drawing.Rectangle(this.x,this.y,caplikace.obrpoledostupne.Width,caplikace.obrpoledostupne.Height),0, 0, caplikace.obrpoledostupne.Width, caplikace.obrpoledostupne.Height, GraphicsUnit.Pixel, ia);
+			}
 		}
 
 		public bool click(int mx,int my)

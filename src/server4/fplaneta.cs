@@ -161,13 +161,11 @@ namespace server4 {
     }
 
     private void toolStripLabel_linkhappy_Click(object sender, EventArgs e) {
-      Finfo info = new Finfo(planeta, TypParametru.Happy);
-      info.ShowDialog();
+      using (Finfo info = new Finfo(planeta, TypParametru.Happy)) info.ShowDialog();
     }
 
     private void toolStripLabel_linkarmy_Click(object sender, EventArgs e) {
-      Fprehled_unitplanet form = new Fprehled_unitplanet(planeta.aship);
-      form.ShowDialog();
+      using (Fprehled_unitplanet form = new Fprehled_unitplanet(planeta.aship)) form.ShowDialog();
     }
 
     private void toolStripButton1_Click(object sender, EventArgs e) {
@@ -191,8 +189,7 @@ namespace server4 {
     }
 
     private void linkkredit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-      Finfo form = new Finfo(planeta, TypParametru.Credit);
-      form.ShowDialog();
+      using (Finfo form = new Finfo(planeta, TypParametru.Credit)) form.ShowDialog();
     }
 
     private void mbuildground_Click(object sender, EventArgs e) {
@@ -213,8 +210,7 @@ namespace server4 {
     }
 
     private void linkterraform_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-      Finfo form = new Finfo(planeta, TypParametru.Terraform);
-      form.ShowDialog();
+      using (Finfo form = new Finfo(planeta, TypParametru.Terraform)) form.ShowDialog();
     }
 
     /// <summary>

@@ -232,6 +232,9 @@ namespace server4.Tests
             Tahy(vega, 1);
             Assert.Equal(stavby, Stavby(vega).Count);
 
+            // A colony below every rule's size gets nothing, even with no building yet.
+            Assert.Null(caplikace.iqstavba(new cseznam(), 0));
+
             // Without the checkbox nothing is started.
             cplanet tau = Planeta("Tau02");
             tau.colonize(human);
@@ -267,6 +270,11 @@ namespace server4.Tests
                 Tahy(p, 1);
                 Assert.Equal("Altair01 [1]", p.Jmeno_komplet_get);
             }
+
+            // The population shown is size! * 1000, also past size 9.
+            cplanet tau = Planeta("Tau02");
+            tau.colonize(human, 10);
+            Assert.Equal("Pop. 3628 800 000", Popisek(tau, f => (Control)typeof(Fplaneta).GetField("lpopulation", Skryte).GetValue(f)));
         }
 
         [Fact]

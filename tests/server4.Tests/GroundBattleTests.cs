@@ -107,6 +107,36 @@ namespace server4.Tests
         }
 
         [Fact]
+        public void A_longer_move_passes_a_friendly_unit_and_keeps_to_the_grid_at_its_edge()
+        {
+            lindos.aship.Clear();
+            Obrance("Centurion");
+            cfleet f = Utocnik("Merkava", "Merkava");
+            cshipgb tank = (cshipgb)f.aship[0], druhy = (cshipgb)f.aship[1];
+            tank.druh.Speed = 3;
+            // the straight way to (300, 440) steps on the friend at (300, 400)
+            ArrayList pole = Pole(260, 380, 300, 400, 220, 400, 260, 420, 300, 440, 340, 420, 600, 500, true);
+            Fplaneta_battleground okno = new Fplaneta_battleground(lindos, pole, new ArrayList(), f);
+            Bitva b = new Bitva(lindos, pole, new ArrayList(), f);
+            Assert.Same(tank, Na(b, 260, 380));
+            Assert.True(b.clickright(okno, 300 + 40, 440 + 20));
+            Assert.Same(tank, Na(b, 300, 440));
+            Assert.Same(druhy, Na(b, 300, 400));
+            Assert.Null(Na(b, 260, 380));
+            okno.Dispose();
+
+            // straight down at the right edge of the grid: the step goes to the left side
+            f = Utocnik("Merkava");
+            pole = Pole(260, 380, 220, 400, 260, 420, 600, 500, true);
+            okno = new Fplaneta_battleground(lindos, pole, new ArrayList(), f);
+            b = new Bitva(lindos, pole, new ArrayList(), f);
+            Assert.Same(f.aship[0], Na(b, 260, 380));
+            Assert.True(b.clickright(okno, 260 + 40, 420 + 20));
+            Assert.Same(f.aship[0], Na(b, 260, 420));
+            okno.Dispose();
+        }
+
+        [Fact]
         public void End_of_turn_moves_each_enemy_unit_one_step_towards_the_nearest_human_unit()
         {
             cship obrance = Obrance("Centurion");
