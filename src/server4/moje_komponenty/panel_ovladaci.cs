@@ -72,9 +72,8 @@ namespace server4.moje_komponenty
                 checkvisibletrader.Visible = true; checkvisibleobeznedrahy.Visible = true;
                 ljmeno.Text = "Starmap";
                 ltyp.Text = "Settings";
-                this.Invalidate();
             }
-            
+            this.Invalidate();
         }
 
         private void bcolony_Click(object sender, EventArgs e)

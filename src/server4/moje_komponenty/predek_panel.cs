@@ -91,24 +91,30 @@ namespace server4.moje_komponenty
         /// </summary>
         public static int kreslipas(int x, int y, int delka, Graphics g, Bitmap obr, int hodnota, int max, Color barva)
         {
-            Font font = new Font("Verdana", 9.0f, FontStyle.Bold);
-            StringFormat formatString = new StringFormat();
-            formatString.Alignment = StringAlignment.Far;
-            // A negative value draws as many icons as its magnitude, while the label keeps the
-            // sign.
-            int xmax = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
-            return xmax;
+            using (Font font = new Font("Verdana", 9.0f, FontStyle.Bold))
+            using (StringFormat formatString = new StringFormat())
+            using (SolidBrush brush = new SolidBrush(barva))
+            {
+                formatString.Alignment = StringAlignment.Far;
+                // A negative value draws as many icons as its magnitude, while the label keeps the
+                // sign.
+                int xmax = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
+                g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
+                return xmax;
+            }
         }
 
         public static int kreslipas(int x, int y, int delka, Graphics g, Bitmap obr, int hodnota, int max, Color barva, int procenta)
         {
-            Font font = new Font("Verdana", 8.0f, FontStyle.Bold);
-            StringFormat formatString = new StringFormat();
-            formatString.Alignment = StringAlignment.Far;
-            int xmax = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max, procenta);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
-            return xmax;
+            using (Font font = new Font("Verdana", 8.0f, FontStyle.Bold))
+            using (StringFormat formatString = new StringFormat())
+            using (SolidBrush brush = new SolidBrush(barva))
+            {
+                formatString.Alignment = StringAlignment.Far;
+                int xmax = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max, procenta);
+                g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
+                return xmax;
+            }
         }
 
         /// <summary>
@@ -117,14 +123,18 @@ namespace server4.moje_komponenty
         /// </summary>
         public static void kreslipaswithmax(int x, int y, int delka, Graphics g, Bitmap obr, int hodnota, int max, int max2, Color barva)
         {
-            StringFormat formatString = new StringFormat();
-            StringFormat formatString2 = new StringFormat();
-            formatString.Alignment = StringAlignment.Near;
-            formatString2.Alignment = StringAlignment.Far;
-            Font font = new Font("Verdana", 9.0f, FontStyle.Bold);
-            int xmax = kreslipas(x, y, delka, g, obr, hodnota, max);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString2);
-            g.DrawString("/" + max2.ToString(), font, new SolidBrush(Color.FromArgb(140, 140, 140)), x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
+            using (StringFormat formatString = new StringFormat())
+            using (StringFormat formatString2 = new StringFormat())
+            using (Font font = new Font("Verdana", 9.0f, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(barva))
+            using (SolidBrush brush2 = new SolidBrush(Color.FromArgb(140, 140, 140)))
+            {
+                formatString.Alignment = StringAlignment.Near;
+                formatString2.Alignment = StringAlignment.Far;
+                int xmax = kreslipas(x, y, delka, g, obr, hodnota, max);
+                g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString2);
+                g.DrawString("/" + max2.ToString(), font, brush2, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, formatString);
+            }
         }
 
         protected override void Dispose(bool disposing)
