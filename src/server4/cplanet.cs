@@ -989,10 +989,13 @@ namespace  server4
 			
 			terenmapa.kresli(g,asurovina,colonysize,fplaneta);
 			
-			g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(140,50,50,70)),new System.Drawing.Rectangle(0,0,270,530));
-			g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(140,50,50,70)),new System.Drawing.Rectangle(7,fplaneta.lcreditadd.Top-7,256,67));
-			g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(140,50,50,70)),new System.Drawing.Rectangle(7,fplaneta.lterraform.Top-10,256,37));
-			g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(140,50,50,70)),new System.Drawing.Rectangle(7,fplaneta.lfoodprod.Top-7,256,117));
+			using (System.Drawing.SolidBrush podklad=new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(140,50,50,70)))
+				{
+				g.FillRectangle(podklad,new System.Drawing.Rectangle(0,0,270,530));
+				g.FillRectangle(podklad,new System.Drawing.Rectangle(7,fplaneta.lcreditadd.Top-7,256,67));
+				g.FillRectangle(podklad,new System.Drawing.Rectangle(7,fplaneta.lterraform.Top-10,256,37));
+				g.FillRectangle(podklad,new System.Drawing.Rectangle(7,fplaneta.lfoodprod.Top-7,256,117));
+				}
 			
 			if(fplaneta.checkresourcemanager.Checked==true)
 				{
@@ -1007,9 +1010,11 @@ namespace  server4
 				{
 					if(this.hrac.kreditokget==false)
 					{
+					fodpoz.Dispose();
 					fodpoz=new System.Drawing.Font("Verdana",14f,System.Drawing.FontStyle.Bold);
-					g.DrawString("Státní finance v deficitu.",fodpoz,new System.Drawing.SolidBrush(Color.Red),px+270,py);
-					g.DrawString("Veškeré stavební práce zastaveny!",fodpoz,new System.Drawing.SolidBrush(Color.Red),px+250,py+30);
+					g.DrawString("Státní finance v deficitu.",fodpoz,Brushes.Red,px+270,py);
+					g.DrawString("Veškeré stavební práce zastaveny!",fodpoz,Brushes.Red,px+250,py+30);
+					fodpoz.Dispose();
 					fodpoz=new System.Drawing.Font("Verdana",10f,System.Drawing.FontStyle.Bold);
 					}
 				}
@@ -1020,7 +1025,7 @@ namespace  server4
 						shipbuild.info_vystavba(g,fplaneta.panelresdolni.Left-10,fplaneta.panelresdolni.Top+fplaneta.panelresdolni.Height+2,produkce());
 						}
 				}
-			
+			fodpoz.Dispose();
 			}
 
 			public  void kreslicastplanet(Graphics g)

@@ -405,19 +405,12 @@ namespace server4
 							   if(p2.sousednipole4(p1))
 							   {
 								nalec=true;
-								// The search stops at the first connected neighbour found, so the
-								// value is the best among that tile's neighbours, not necessarily
-								// across the whole building.
+								// Every connected neighbour of every tile is checked, so the value
+								// is the strongest road beside the whole building.
 								if(p2.roadcon>this.roadconstavba) this.roadconstavba=p2.roadcon;//hodnota napojení se přičítá ke kreditu
-								break;
 							   }
 							}
 						}
-					}
-
-					if(nalec)
-					{
-						break;
 					}
 				}
 			}
@@ -540,7 +533,7 @@ namespace server4
 					server4.moje_komponenty.predek_panel.kreslipas(x+1,y+10,delka,g,obrprod,this.Produkce_get,5*this.druh.pocetpoli,70);
 				}
 
-				if(Credit_get>0) server4.moje_komponenty.predek_panel.kreslipas(x+7,y+12,delka,g,obrcredit,this.Credit_get,5*this.druh.pocetpoli,70);
+				if(Credit_get>0) server4.moje_komponenty.predek_panel.kreslipas(x+7,Food_get>0 ? y+19 : y+12,delka,g,obrcredit,this.Credit_get,5*this.druh.pocetpoli,70);
 				if(this.druh.tezba>0) server4.moje_komponenty.predek_panel.kreslipas(x,y,delka,g,obrsurovina,this.druh.tezba,5*this.druh.pocetpoli,70);
 			}
 		}
