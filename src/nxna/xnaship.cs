@@ -25,6 +25,7 @@ namespace nxna
         private string civilizace="";
         xnakamera kamera;
         dxcara cara;
+        VertexDeclaration deklarace;
         xnaexploze exploze=null;
         int strelafrekvence = 0;
         public VertexPositionColor[] banner = new VertexPositionColor[CBANNERDELTA];
@@ -198,9 +199,10 @@ namespace nxna
                 foreach (EffectPass pass in effect.CurrentTechnique.Passes)
                 {
                     pass.Begin();
-                    // A new vertex declaration is created on every pass so the line strips use the
-                    // position-colour format.
-                    dev.VertexDeclaration = new VertexDeclaration(dev, VertexPositionColor.VertexElements);
+                    // The line strips use the position-colour format; its vertex declaration is made
+                    // once per ship and then reused.
+                    if (deklarace == null) deklarace = new VertexDeclaration(dev, VertexPositionColor.VertexElements);
+                    dev.VertexDeclaration = deklarace;
                     dev.DrawUserPrimitives(PrimitiveType.LineStrip, banner, 0, CBANNERDELTA - 1);
                     dev.DrawUserPrimitives(PrimitiveType.LineStrip, bannerred, 0, CBANNERDELTA - 1);
                     pass.End();
