@@ -16,6 +16,7 @@ namespace server4.moje_komponenty
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {components.Dispose();}
             base.Dispose(disposing);
+            if (disposing && (vlastnifont != null)) {vlastnifont.Dispose();}
         }
 
         #region Windows Form Designer generated code
@@ -74,9 +75,9 @@ namespace server4.moje_komponenty
         private void predek_btlabel_MouseEnter(object sender, EventArgs e) {
             if (Enabled) {
                 BackColor = Color.FromArgb(140,0,70,177);
-                // Builds a new Font each time; leaving swaps it back to Regular, so text width
-                // changes on hover.
-                Font = new Font(Font,FontStyle.Bold);
+                // Builds a new Font each time and disposes the one it built before; leaving swaps
+                // it back to Regular, so text width changes on hover.
+                pismo(FontStyle.Bold);
             }
         }
 
@@ -85,8 +86,17 @@ namespace server4.moje_komponenty
             // disabled.
             if (Enabled) {
                 BackColor = Color.Transparent;
-                Font = new Font(Font,FontStyle.Regular);
+                pismo(FontStyle.Regular);
             }
+        }
+
+        private Font vlastnifont;
+
+        private void pismo(FontStyle styl) {
+            Font stary = vlastnifont;
+            Font = vlastnifont = new Font(Font,styl);
+            // The setter keeps the old font when the new one equals it; that one stays undisposed.
+            if (stary != null && stary != Font) stary.Dispose();
         }
 
         private void predek_btlabel_EnabledChanged(object sender, EventArgs e) {
