@@ -1058,7 +1058,7 @@ namespace server4
                     dc.DrawString("-------",caplikace.font8,caplikace.brushlime, dx, dy);
                     dy = dy + 15 - 15;
                 }
-
+                f.Dispose();
             }
         }
         
