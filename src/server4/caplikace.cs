@@ -244,8 +244,7 @@ namespace server4
         public ColorMatrix Colormatrix_get
         {
             get        {
-                ColorMatrix cm = new ColorMatrix();
-                return cm;
+                return new ColorMatrix();
             }
         }
 
@@ -337,12 +336,12 @@ namespace server4
         public static void deletetemp()
         {
             DirectoryInfo adres = new DirectoryInfo(adresar);
-            FileInfo fiarray;
-            FileInfo[] fi = adres.GetFiles();
-            for (int a = 0; a < fi.Length; a++)
+            FileInfo soubor;
+            FileInfo[] soubory = adres.GetFiles();
+            for (int a = 0; a < soubory.Length; a++)
             {
-                fiarray = fi[a];
-                if (fiarray.Extension == ".tmp") fiarray.Delete();
+                soubor = soubory[a];
+                if (soubor.Extension == ".tmp") soubor.Delete();
             }
         }
 
@@ -376,12 +375,12 @@ namespace server4
         }
         public static mujarraylist adruhstavbavyber(TypPole typpole)
         {
-            mujarraylist cseznam = new mujarraylist();
+            mujarraylist seznam = new mujarraylist();
             foreach (cdruhstavba dstavba in adruhstavba)
             {
-                if (dstavba.typpole == typpole ) cseznam.Add(dstavba);
+                if (dstavba.typpole == typpole ) seznam.Add(dstavba);
             }
-            return cseznam;
+            return seznam;
         }
         public static chrac hrac(int hracindex)
         {
@@ -463,7 +462,6 @@ namespace server4
         public static mujarraylist load(string jmeno)
         {
             mujarraylist data;
-            data = new mujarraylist();
             BinaryFormatter binform = new BinaryFormatter { Binder = new savebinder() };
             using (Stream openFileStream = File.OpenRead("save/" + jmeno))
                 data = (mujarraylist)binform.Deserialize(openFileStream);
@@ -572,7 +570,7 @@ namespace server4
                                     {
                                         try
                                         {
-                                            jazyktxt = Convert.ToString(reader["jazyk"]).Trim(); 
+                                            jazyktxt = reader["jazyk"].Trim(); 
                                         }
                                         catch
                                         {
@@ -583,7 +581,7 @@ namespace server4
                                     {
                                         try
                                         {
-                                            hudba = Convert.ToString(reader["hudba"]).Trim();
+                                            hudba = reader["hudba"].Trim();
 
 
                                         }

@@ -49,11 +49,9 @@ namespace server4
         public bool postav(cseznam seznam, int velikost)
         { 
             bool techn=true;
-            int pocet = 0;
 
             foreach (cvypis v in seznam.aseznam)
             {
-                if (this.jmeno == v.jmeno) pocet++;
                 if (this.jmeno == v.jmeno && v.hodnota >= this.pocet)
                     techn = false;
             }

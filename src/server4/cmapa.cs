@@ -207,7 +207,7 @@ namespace server4
                 {
                     if (hrac == caplikace.aktualnihrac)
                     {
-                        aktualniobjekt = (cfleet)hrac.afleet.click(deltax + mx, deltay + my, PanelOvladaci);
+                        aktualniobjekt = hrac.afleet.click(deltax + mx, deltay + my, PanelOvladaci);
                         if (aktualniobjekt != null)
                         {
                             break;
@@ -309,18 +309,18 @@ namespace server4
 
         static public void doubleclick(int mx, int my)
         {
-            cgmapobject aktualniobjekt = null;
+            cgmapobject objekt = null;
             foreach (chrac hrac in caplikace.ahrac)
             {
-                aktualniobjekt = hrac.afleet.doubleclick(deltax + mx, deltay + my, PanelOvladaci);
-                if (aktualniobjekt != null)
+                objekt = hrac.afleet.doubleclick(deltax + mx, deltay + my, PanelOvladaci);
+                if (objekt != null)
                 {
                     break;
                 }
             }
-            if (aktualniobjekt == null)
+            if (objekt == null)
             {
-                aktualniobjekt = aplanet.doubleclick(deltax + mx, deltay + my, PanelOvladaci);
+                objekt = aplanet.doubleclick(deltax + mx, deltay + my, PanelOvladaci);
             }
             prekresli();
         }
@@ -331,7 +331,7 @@ namespace server4
         /// </summary>
         static public void najdiobjekt(cgmapobject mapobjekt)
         {
-            if (mapobjekt is cfleet) aktualniobjekt = (cfleet)mapobjekt;            
+            if (mapobjekt is cfleet) aktualniobjekt = mapobjekt;            
             if (mapobjekt != null)
             {
                 mapobjekt.info(PanelOvladaci);

@@ -115,7 +115,7 @@ namespace  server4
 			{ 
 			int x=0;
 			string jmeno="";
-			string mainplanet="";
+			string mainplanetjmeno="";
 			string starjmeno="";
 			cstar star=null;
 			string druhjmeno="";
@@ -129,7 +129,7 @@ namespace  server4
 					case "x":x=Convert.ToInt32(param.InnerText);break;
 					case "jmeno":jmeno=param.InnerText.Trim();break;
 					case "star":starjmeno=param.InnerText.Trim();break;
-					case "mainplanet":mainplanet=param.InnerText.Trim();break;
+					case "mainplanet":mainplanetjmeno=param.InnerText.Trim();break;
 					case "druh":druhjmeno=param.InnerText.Trim();break;
 					// The mere presence of an "asteroid" element marks the body, whatever its
 					// text.
@@ -152,16 +152,16 @@ namespace  server4
 				jmeno= starjmeno+"0"+poradi.ToString().Trim();
 				}
 
-			cplanet mainplanet1=null;
+			cplanet mainplanet=null;
 			// The main planet is looked up among planets already loaded, so a moon has to follow
 			// its planet in the data.
-			if (mainplanet.Trim().Length>0)
+			if (mainplanetjmeno.Trim().Length>0)
 				{
-				mainplanet1=(cplanet)cmapa.aplanet.najdi(mainplanet);
+				mainplanet=(cplanet)cmapa.aplanet.najdi(mainplanetjmeno);
 				}
 
 			// The "x" element is the orbit radius. Its sign selects the side of the star.
-			return new cplanet(index,jmeno,(cdruhplanet)caplikace.adruhplanet.najdi(druhjmeno),star,mainplanet1,
+			return new cplanet(index,jmeno,(cdruhplanet)caplikace.adruhplanet.najdi(druhjmeno),star,mainplanet,
 				asteroid,velikost,surovinajmeno,x);
 			}
 		public string Jmeno_komplet_get
@@ -224,7 +224,7 @@ namespace  server4
 				// The planet type's base is plus 20 inside the life zone, minus the overpopulation
 				// term, plus the buildings. The result is clamped to 0..100.
 				int vysledek=druh.terraform;
-				if (zona_zivota==true)vysledek=vysledek+20;
+				if (zona_zivota==true)vysledek=vysledek+caplikace.CLIFEZONETERRABONUS;
 				
 				vysledek=vysledek-Terraform_prelidneni;
 
@@ -276,7 +276,7 @@ namespace  server4
 				if (prTR<0)prTR=0;
 				int prGR=Happy_government_get;
 				if (prGR<0)prGR=0;
-				return 5+prTR+prGR+Terraform_happy_get;
+				return caplikace.CHAPPYZAKLAD+prTR+prGR+Terraform_happy_get;
 				}
 		}
 		private int Unhappy_get
@@ -386,7 +386,7 @@ namespace  server4
 						faktorial=faktorial*i;
 						}
 					}
-				return Convert.ToDecimal((faktorial*1000)).ToString("### ### ##0");
+				return (faktorial*1000).ToString("### ### ##0");
 				}
 			}
 
@@ -545,7 +545,7 @@ namespace  server4
 				{
 				// The first grid column holds the ship's name, which is used to find it in the
 				// source fleet.
-				cship ship=(cship)fleetpuv.aship.najdi((string)grid[0,grid.CurrentRow.Index].Value.ToString());
+				cship ship=(cship)fleetpuv.aship.najdi(grid[0,grid.CurrentRow.Index].Value.ToString());
 				if (this.transfership(fleetpuv,ship)==Typerroraddship.Planetfleet)MessageBox.Show("Na planetu lze umístit pouze stíhačky a pozemní jednotky.","Hlášení!");
 				}
 			}
@@ -710,7 +710,7 @@ namespace  server4
 			StringFormat sfl=new StringFormat();
 			sfl.Alignment=StringAlignment.Near;
 
-			int x=py;
+			int radek=py;
 			int mod=0;
 			int cel=0;
 			int pre=0;
@@ -722,11 +722,11 @@ namespace  server4
 
 			if (zona_zivota==true)
 				{
-				cel+=20;
-				x+=25;
-				g.DrawString(20+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrterraform,px,x,25,20);
-				g.DrawString("Umístění planety v zóně života(vzdálenost planeta - hvězda) ",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+				cel+=caplikace.CLIFEZONETERRABONUS;
+				radek+=25;
+				g.DrawString(caplikace.CLIFEZONETERRABONUS+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrterraform,px,radek,25,20);
+				g.DrawString("Umístění planety v zóně života(vzdálenost planeta - hvězda) ",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 				}
 			
 			// Only positive building bonuses appear in the upper sum. Building penalties are
@@ -735,54 +735,54 @@ namespace  server4
 			if (mod>0)
 				{
 				cel+=mod;
-				x+=25;
-				g.DrawString(mod.ToString()+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrterraform,px,x,25,20);
-				g.DrawString("Lesy a lišejníky ",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+				radek+=25;
+				g.DrawString(mod.ToString()+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrterraform,px,radek,25,20);
+				g.DrawString("Lesy a lišejníky ",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 				}
 			
-			x+=14;
-			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
-			x+=14;
-			g.DrawString(cel+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-			g.DrawImage(caplikace.obrterraform,px,x,25,20);
-			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+			radek+=14;
+			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
+			radek+=14;
+			g.DrawString(cel+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+			g.DrawImage(caplikace.obrterraform,px,radek,25,20);
+			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 
-			x+=25;
+			radek+=25;
 			if (this.colonysize>velikost)
 				{
 				pre=Terraform_prelidneni;
-				g.DrawString(pre+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrterraformminus,px,x,25,20);
-				g.DrawString("Přelidnění("+colonysize+">"+velikost+"['Colonysize'>velikost planety'])",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+				g.DrawString(pre+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrterraformminus,px,radek,25,20);
+				g.DrawString("Přelidnění("+colonysize+">"+velikost+"['Colonysize'>velikost planety'])",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 				}
 			
 			mod=Math.Abs(terenmapa.vypocet(TypParametru.Terraform_minus,colonysize,asurovina));
 			if (mod>0)
 				{
 				pre+=mod;
-				x+=25;
-				g.DrawString(mod.ToString()+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrterraformminus,px,x,25,20);
-				g.DrawString("Budovy(např. Továrna, doly) ",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+				radek+=25;
+				g.DrawString(mod.ToString()+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrterraformminus,px,radek,25,20);
+				g.DrawString("Budovy(např. Továrna, doly) ",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 				}
 			if (pre>0)
 				{
-				x+=14;
-				g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
-				x+=14;
-				g.DrawString(pre+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrterraformminus,px,x,25,20);
-				g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+				radek+=14;
+				g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
+				radek+=14;
+				g.DrawString(pre+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrterraformminus,px,radek,25,20);
+				g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 				}
 
-			x+=14;
-			x+=25;
-			g.DrawString("--------------------------------------------------------------",caplikace.font10bold,caplikace.brushwhite,px,x,sfl);
-			x+=25;
-			g.DrawString(Terraform_get+" %",caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-			g.DrawImage(caplikace.obrterraform,px,x,25,20);
-			g.DrawString(" Výsledek (min=0 %,max=100 %)",caplikace.font10bold,caplikace.brushwhite,px+30,x,sfl);
+			radek+=14;
+			radek+=25;
+			g.DrawString("--------------------------------------------------------------",caplikace.font10bold,caplikace.brushwhite,px,radek,sfl);
+			radek+=25;
+			g.DrawString(Terraform_get+" %",caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+			g.DrawImage(caplikace.obrterraform,px,radek,25,20);
+			g.DrawString(" Výsledek (min=0 %,max=100 %)",caplikace.font10bold,caplikace.brushwhite,px+30,radek,sfl);
 			}
 		public void kreslihappy(Graphics g,int px,int py)
 			{
@@ -791,69 +791,69 @@ namespace  server4
 			StringFormat sfl=new StringFormat();
 			sfl.Alignment=StringAlignment.Near;
 
-			int x=py;
+			int radek=py;
 
 
-			g.DrawString(5.ToString(),caplikace.font10bold,caplikace.brushwhite,px,py,sfr);
+			g.DrawString(caplikace.CHAPPYZAKLAD.ToString(),caplikace.font10bold,caplikace.brushwhite,px,py,sfr);
 			g.DrawImage(caplikace.obrhappy,px,py,17,17);
 			g.DrawString("Obecná spokojenost",caplikace.font10bold,caplikace.brushwhite,px+20,py,sfl);
 				
 			if (Happy_vzdalenost_get>0)
 				{
-				x=x+22;
-				g.DrawString(Happy_vzdalenost_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrhappy,px,x,17,17);
-				g.DrawString("Blízkost hlavního centra státu ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+				radek=radek+22;
+				g.DrawString(Happy_vzdalenost_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrhappy,px,radek,17,17);
+				g.DrawString("Blízkost hlavního centra státu ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 				}
 			if (Happy_government_get>0)
 				{
-				x=x+22;
-				g.DrawString(Happy_government_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrhappy,px,x,17,17);
-				g.DrawString("Efektivní státní správa ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+				radek=radek+22;
+				g.DrawString(Happy_government_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrhappy,px,radek,17,17);
+				g.DrawString("Efektivní státní správa ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 				}
 			if (Terraform_happy_get>0)
 				{
-				x=x+22;
-				g.DrawString(Terraform_happy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrhappy,px,x,17,17);
-				g.DrawString("Terraformace planety ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+				radek=radek+22;
+				g.DrawString(Terraform_happy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrhappy,px,radek,17,17);
+				g.DrawString("Terraformace planety ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 				}
 
-			x=x+14;
-			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
-			x=x+14;
-			g.DrawString(Happy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-			g.DrawImage(caplikace.obrhappy,px,x,17,17);
-			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+			radek=radek+14;
+			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
+			radek=radek+14;
+			g.DrawString(Happy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+			g.DrawImage(caplikace.obrhappy,px,radek,17,17);
+			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 
-			x=x+22;
-			x=x+22;
-			g.DrawString(colonysize.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-			g.DrawImage(caplikace.obrunhappy,px,x,17,17);
-			g.DrawString("Přelidněno",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+			radek=radek+22;
+			radek=radek+22;
+			g.DrawString(colonysize.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+			g.DrawImage(caplikace.obrunhappy,px,radek,17,17);
+			g.DrawString("Přelidněno",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 
 			if (Happy_vzdalenost_get<0)
 				{
-				x=x+22;
-				g.DrawString(Happy_vzdalenost_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrunhappy,px,x,17,17);
-				g.DrawString("Velká vzdálenost od hlavního centra ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+				radek=radek+22;
+				g.DrawString(Happy_vzdalenost_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrunhappy,px,radek,17,17);
+				g.DrawString("Velká vzdálenost od hlavního centra ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 				}
 			if (Happy_government_get<0)
 				{
-				x=x+22;
-				g.DrawString(Happy_government_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-				g.DrawImage(caplikace.obrunhappy,px,x,17,17);
-				g.DrawString("Nadměrná expanze říše ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+				radek=radek+22;
+				g.DrawString(Happy_government_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+				g.DrawImage(caplikace.obrunhappy,px,radek,17,17);
+				g.DrawString("Nadměrná expanze říše ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 				}
 
-			x=x+14;
-			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
-			x=x+14;
-			g.DrawString(Unhappy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,x,sfr);
-			g.DrawImage(caplikace.obrunhappy,px,x,17,17);
-			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+20,x,sfl);
+			radek=radek+14;
+			g.DrawString("---------------------------------",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
+			radek=radek+14;
+			g.DrawString(Unhappy_get.ToString(),caplikace.font10bold,caplikace.brushwhite,px,radek,sfr);
+			g.DrawImage(caplikace.obrunhappy,px,radek,17,17);
+			g.DrawString(" Celkem ",caplikace.font10bold,caplikace.brushwhite,px+20,radek,sfl);
 			}
 		
 		public void kreslikredit(Graphics g,int py)
@@ -920,7 +920,7 @@ namespace  server4
 			fplaneta.lfoodconsum.Text="Consume: "+this.colonysize;
 			// Turns to grow is the missing food divided by the surplus, plus one. For example,
 			// (60-30)/4+1 = 8.
-			if (foodadd()>0)fplaneta.lfoodturn.Text="Turns to grow: "+Convert.ToInt32((foodgranarymax_get-foodgranary_get)/foodadd()+1);
+			if (foodadd()>0)fplaneta.lfoodturn.Text="Turns to grow: "+((foodgranarymax_get-foodgranary_get)/foodadd()+1);
 			if (foodadd()==0)fplaneta.lfoodturn.Text="Turns to grow: Stagnation";
 			if (foodadd()<0)fplaneta.lfoodturn.Text="Turns to grow: FAMINE";
 			fplaneta.lcreditadd.Text="Income: "+kreditcisty;
@@ -980,10 +980,10 @@ namespace  server4
 			
 			// A planet within 70 units becomes visible, and a fleet of the owner within 25 is
 			// passed on for drawing.
-			cplanet pltest=(cplanet)this.blizkyobjekt(cmapa.aplanet,70);
+			cplanet pltest=(cplanet)this.blizkyobjekt(cmapa.aplanet,caplikace.CRANGEPLANETMAX);
 			if (pltest!=null)pltest.Visible=true;
 			cfleet fltest=null;
-			fltest=(cfleet)this.blizkyobjekt(Hrac.afleet,25);
+			fltest=(cfleet)this.blizkyobjekt(Hrac.afleet,caplikace.CRANGEFLEETMAX);
 			
 			this.druh.kresliteren(g,pltest,fltest,asteroid,0,0);
 			
@@ -1104,7 +1104,7 @@ namespace  server4
 			}
 		public int produkce()
 			{
-			int vyslednaprodukce=Convert.ToInt32(terenmapa.vypocet(TypParametru.Production,colonysize,asurovina));
+			int vyslednaprodukce=terenmapa.vypocet(TypParametru.Production,colonysize,asurovina);
 			
 			// Production is never below 1, so a queued ship always advances.
 			if (vyslednaprodukce<=1)vyslednaprodukce=1;
@@ -1136,8 +1136,7 @@ namespace  server4
 
 		private int food()//produkce
 			{
-			int food=Convert.ToInt32(terenmapa.vypocet(TypParametru.Food,colonysize,asurovina));
-			return food;
+			return terenmapa.vypocet(TypParametru.Food,colonysize,asurovina);
 			}
 		private int foodadd()//bilance
 			{
@@ -1202,11 +1201,9 @@ namespace  server4
 
 					if (Human==false)
 					{
-						TypStroje[] staty3 = new TypStroje[1];
-						staty3[0] = TypStroje.Tank;
 						// Free tanks are only added while the planet holds fewer than 15.
 						// Centurions come every 50 turns and Revengers every 100.
-						if (pocet(staty3) < 15)
+						if (pocet(TypStroje.Tank) < 15)
 						{
 							if (caplikace.tahpocet % 50 == 0) addship(caplikace.aktualnihrac.shipnew("Centurion"));
 							if (caplikace.tahpocet % 100 == 0) addship(caplikace.aktualnihrac.shipnew("Revenger"));
@@ -1321,13 +1318,13 @@ namespace  server4
 				chrac hracrebel=(chrac)caplikace.ahrac.najdi("Rebels");
 				if (Idciv==hracrebel.index)
 					{
-					cfleet fs1=hracrebel.newfleet(x,y);
-					fs1.addship(hracrebel.shipnew("Foxtrot"));
-					fs1.addship(hracrebel.shipnew("Acula"));
-					fs1.addship(hracrebel.shipnew("Centurion"));
-					fs1.addship(hracrebel.shipnew("Centurion"));
-					fs1.addship(hracrebel.shipnew("Centurion"));
-					fs1.addship(hracrebel.shipnew("Centurion"));
+					cfleet fs=hracrebel.newfleet(x,y);
+					fs.addship(hracrebel.shipnew("Foxtrot"));
+					fs.addship(hracrebel.shipnew("Acula"));
+					fs.addship(hracrebel.shipnew("Centurion"));
+					fs.addship(hracrebel.shipnew("Centurion"));
+					fs.addship(hracrebel.shipnew("Centurion"));
+					fs.addship(hracrebel.shipnew("Centurion"));
 					}
 			}
 		  radarrange();
@@ -1343,25 +1340,25 @@ namespace  server4
 
 			int sf=celkemsklad;
 			
-			foreach (csurovina surovina1 in this.asurovina)
+			foreach (csurovina surovina in this.asurovina)
 				{
-				sf=sf-surovina1.Pocet;
+				sf=sf-surovina.Pocet;
 				}
 			// The amount used is taken before any stock changes this turn.
 			oskladused=celkemsklad-sf;
-			foreach (csurovina surovina1 in this.asurovina)
+			foreach (csurovina surovina in this.asurovina)
 				{
 					// Only the planet's own resource kind gets mining output. Every kind has
 					// colony consumption deducted.
-					if (surovina1.jmeno==this.surovinadruh_name_get)
-						surovina1.prepocitej(terenmapa.vypocet(TypParametru.Tezba,colonysize,asurovina),terenmapa.surovina_spotreba(surovina1.jmeno));
+					if (surovina.jmeno==this.surovinadruh_name_get)
+						surovina.prepocitej(terenmapa.vypocet(TypParametru.Tezba,colonysize,asurovina),terenmapa.surovina_spotreba(surovina.jmeno));
 					else 
-						surovina1.prepocitej(0,terenmapa.surovina_spotreba(surovina1.jmeno));
+						surovina.prepocitej(0,terenmapa.surovina_spotreba(surovina.jmeno));
 				if (tah==true)
 					{
 					// On a real turn the free space passes from one resource to the next, so
 					// resources earlier in the list take space first.
-					sf=surovina1.tah(sf);
+					sf=surovina.tah(sf);
 					}
 				}
 			oskladfree=sf;
