@@ -210,7 +210,7 @@ namespace server4
                     {
                         // Merge range is 25, the same as the friendly-fleet range in
                         // nearfleetfriendly.
-                        if (this.vzdalenost(cilobjekt) < 25)
+                        if (this.vzdalenost(cilobjekt) < caplikace.CRANGEFLEETMAX)
                         {
                             bool presun = true;
                             // Ships are moved one at a time, and the foreach breaks right after
@@ -309,7 +309,7 @@ namespace server4
             if (constructorinfleet() != null)
                 foreach (cfleet q in Hrac.afleet)
                     if (q.Spacestation != null)
-                        if (q.vzdalenost(this) < 25)
+                        if (q.vzdalenost(this) < caplikace.CRANGEFLEETMAX)
                         {
                             stat = q;
                             break;
@@ -371,7 +371,7 @@ namespace server4
             // 100 kAU is the minimum clearance. The same number appears in the message below and
             // in info().
             long r = constructionstationrange();
-            if (r >= 100)
+            if (r >= caplikace.CRANGESPACESTATIONMIN)
             {
                 cship ship = constructorinfleet();
                 if (ship != null)
@@ -392,7 +392,7 @@ namespace server4
                     " stavět kosmické stanice  " +
                     " blízko jiných objektů jako jsou hvězdy, planety,měsíce či jiné kosmické stanice." +
                     "\r\nMusíte se s konstruční lodí vzdálit nejméně o " + 
-                    100 + " kAU od zmiňovaných objektů, aby jste mohl postavit kosmickou stanici. " +
+                    caplikace.CRANGESPACESTATIONMIN + " kAU od zmiňovaných objektů, aby jste mohl postavit kosmickou stanici. " +
                     "Současná vzdálenost od nejbližšího objektu  je "+r+" kAU" +
                     "\r\nKonstruktory lze rovněž použít k rozíření stávajících kosmických stanic. " +
                     "Pokud chcete rozšířit kosmickou stanici přesuňte flotilu s konstrukturem k této stanici, " +
@@ -468,7 +468,7 @@ namespace server4
         /// </summary>
         private cfleet nearestfleethuman()
         {
-            cfleet planet = null;
+            cfleet fleet = null;
             if (pocet(new TypStroje[] { TypStroje.Tank, TypStroje.Infantry }) == 0)
             {
                 long range = 100000000;
@@ -478,10 +478,10 @@ namespace server4
                             if (this.vzdalenost(f) < range)
                             {
                                 range = this.vzdalenost(f);
-                                planet = f;
+                                fleet = f;
                             }
             }
-            return planet;
+            return fleet;
         }
 
         //najde přátelskou flotilu v dosahu
@@ -490,7 +490,7 @@ namespace server4
             cfleet fleet=null;
             foreach (cfleet pl in caplikace.aktualnihrac.afleet)
                 if (pl != this && pl.Spacestation==null)
-                    if (this.vzdalenostok(pl, 25))
+                    if (this.vzdalenostok(pl, caplikace.CRANGEFLEETMAX))
                     {
                         fleet = pl;
                         break;
@@ -506,7 +506,7 @@ namespace server4
             cplanet planet = null;
             foreach (cplanet pl in cmapa.aplanet)
                 if (pl.Idciv == this.Idciv)
-                    if (this.vzdalenostok(pl, 35))
+                    if (this.vzdalenostok(pl, caplikace.CRANGEFLEETPLANETMAX))
                     {
                         planet = pl;
                         break;
@@ -594,7 +594,7 @@ namespace server4
             cplanet planet = null;
             foreach (cplanet pl in cmapa.aplanet)
                 if (pl.colonizetest())
-                    if (this.vzdalenostok(pl, 35))
+                    if (this.vzdalenostok(pl, caplikace.CRANGEFLEETPLANETMAX))
                     {
                         planet = pl;
                         break;
@@ -609,7 +609,7 @@ namespace server4
         {
             cplanet planet = null;
             foreach (cplanet pl in cmapa.aplanet)
-                if (this.vzdalenostok(pl, 35))
+                if (this.vzdalenostok(pl, caplikace.CRANGEFLEETPLANETMAX))
                 {
                     planet = pl;
                     break;
@@ -673,8 +673,7 @@ namespace server4
                         // to 9, so the chance of a 7 is 1 in 9.
                         if ((caplikace.tahpocet + index) % 10 == 0)
                         {
-                            Random r = nahoda;
-                            int pirat = r.Next(1, 10);
+                            int pirat = nahoda.Next(1, 10);
                             if (pirat == 7)
                             {
                                 // The pirate fleet appears 13 to the right and 13 up from the
@@ -698,7 +697,7 @@ namespace server4
                         if (ch.index != this.Idciv)
                             foreach (cfleet f in ch.afleet)
                             {
-                                if (this.vzdalenostok(f, 25))
+                                if (this.vzdalenostok(f, caplikace.CRANGEFLEETMAX))
                                 {
                                     this.combat(f);
                                 }
@@ -747,9 +746,8 @@ namespace server4
             // within 25. The outer loop runs at most once, because of the break.
             if (base.tah())
             {
-                foreach (object t in aship)
+                foreach (cship s in aship)
                 {
-                    cship s = (cship)t;
                         if (this.nearplanetshipyard())
                         {
                             servis = true;
@@ -820,7 +818,7 @@ namespace server4
                         fp.bconstructspacest.forecoloralternate(System.Drawing.Color.Lime);            
                     }
                     else
-                        if (this.constructionstationrange() >= 100)
+                        if (this.constructionstationrange() >= caplikace.CRANGESPACESTATIONMIN)
                         { 
                             fp.bconstructspacest.Text = "Construct spacestation";
                             fp.bconstructspacest.forecoloralternate(System.Drawing.Color.Lime);
@@ -891,8 +889,7 @@ namespace server4
             bool rc = false;
             foreach (cship s in this.aship)
             {
-                cshipdruh d = s.druh;
-                if (d.typstroje(TypStroje.Ship, TypStroje.Fighter, default(TypStroje)))
+                if (s.druh.typstroje(TypStroje.Ship, TypStroje.Fighter))
                 {
                     rc = true;
                     break;
@@ -1017,9 +1014,8 @@ namespace server4
             if (Spacestation != null) base.kreslinapanel(dc);
             else
             {
-                System.Drawing.Font f = new System.Drawing.Font("Verdana", 9, System.Drawing.FontStyle.Bold);
                 int dx = 5;
-                int dy = 60+0;
+                int dy = server4.moje_komponenty.panel_ovladaci.CODSADTOPNAHLED;
                 dc.DrawString("Speed: "+ speed().ToString(),caplikace.font8bold,caplikace.brushwhite,dx,dy);
                 int dl = cmapa.PanelOvladaci.Width-100;
 
@@ -1058,7 +1054,6 @@ namespace server4
                     dc.DrawString("-------",caplikace.font8,caplikace.brushlime, dx, dy);
                     dy = dy + 15 - 15;
                 }
-                f.Dispose();
             }
         }
         
@@ -1094,7 +1089,7 @@ namespace server4
             w.WriteStartElement("fleet3d");
             foreach (chrac ch in caplikace.ahrac)
                 foreach (cfleet f in ch.afleet)
-                    if (f == this || (ch.index != Idciv && ch.civilizaceget != "Traders" && vzdalenostok(f, 25)))
+                    if (f == this || (ch.index != Idciv && ch.civilizaceget != "Traders" && vzdalenostok(f, caplikace.CRANGEFLEETMAX)))
                     {
                         w.WriteStartElement("fleet");
                         w.WriteAttributeString("id", f == this ? "1" : "2");
