@@ -247,8 +247,7 @@ namespace server4
                 {
                     if (indexclick > -1)
                     {
-                        cpolebattle po = (cpolebattle)apole[indexclick];
-                        return po.Shipground;
+                        return ((cpolebattle)apole[indexclick]).Shipground;
                     }
                     else return null;
                 }
@@ -357,7 +356,7 @@ namespace server4
                     // truncates, and the zero check keeps it from dividing by zero when neither
                     // side began with fighters.
                     this.planetpowerair = 100 * planeta.power(new TypStroje[] { TypStroje.Fighter }) / startpowerair;
-                    this.fleetpowerair = 100 * fleet.power(new TypStroje[] { TypStroje.Fighter }) / startpowerair; ;
+                    this.fleetpowerair = 100 * fleet.power(new TypStroje[] { TypStroje.Fighter }) / startpowerair;
                 }
                 else
                 {
@@ -500,9 +499,9 @@ namespace server4
                     p.kresliship(g);
                 }
 
-                int x = 100;
-                fleet.kresliairsupport(g,5, x, fleetpowerair);
-                planeta.kresliairsupport(g,f.Width - 200, x, planetpowerair);
+                int y = 100;
+                fleet.kresliairsupport(g,5, y, fleetpowerair);
+                planeta.kresliairsupport(g,f.Width - 200, y, planetpowerair);
 
 
                 if (Ship != null)

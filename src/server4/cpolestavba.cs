@@ -230,7 +230,7 @@ namespace server4
 			this.druhsurovina=druhsurovina;
 			// Stored progress is scaled from percent to the kind's difficulty, e.g. 50 percent of
 			// 200 gives 100; integer division truncates.
-			stav=(int)((stavprocento*druh.narocnost)/(100));
+			stav=stavprocento*druh.narocnost/100;
 			this.shipbuild=null;
 
 			// index is the map index of the anchor tile and also indexes into the passed map list,
@@ -389,13 +389,10 @@ namespace server4
 
 			this.roadconstavba=0;
 
-			bool nalec=false;
 			if(this.Road_get==0)
 			{
 				foreach(cpole p1 in this.apole)
 				{
-					nalec=false;
-
 					foreach(cpole p2 in apolemapa)
 					{
 						if(p1.index!=p2.index)
@@ -404,7 +401,6 @@ namespace server4
 							{
 							   if(p2.sousednipole4(p1))
 							   {
-								nalec=true;
 								// Every connected neighbour of every tile is checked, so the value
 								// is the strongest road beside the whole building.
 								if(p2.roadcon>this.roadconstavba) this.roadconstavba=p2.roadcon;//hodnota napojení se přičítá ke kreditu

@@ -48,8 +48,6 @@ namespace server4
         }
         public virtual cstavbapredek tah(int produkce)
         {
-            cstavbapredek b = null;
-
             if (!Hotovo)
             {
                 stav += produkce;
@@ -62,7 +60,7 @@ namespace server4
                 }
             }
 
-            return b;
+            return null;
         }
     }
 }
