@@ -50,7 +50,7 @@ namespace server4 {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(592, 366);
-            this.Controls.Add((Control)bnavod);
+            this.Controls.Add(bnavod);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "Finfo";
             this.Text = "Trade ship - detail";

@@ -29,16 +29,13 @@ namespace server4
         public Fprehled_unitplanet(mujarraylist aship)
         {
             InitializeComponent();
-            cship o;
-            foreach (cship o_loopVariable in aship)
+            foreach (cship o in aship)
             {
-                o = o_loopVariable;
                 if (o.druh.trida.Fighter)
                     detail(o);
             }
-            foreach (cship o_loopVariable in aship)
+            foreach (cship o in aship)
             {
-                o = o_loopVariable;
                 if (o.druh.trida.Ground)
                     detail(o);
             }

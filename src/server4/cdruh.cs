@@ -110,7 +110,7 @@ namespace server4
 		{
 			// Centres the label under the picture, taking about 3 pixels per half character; e.g.
 			// a 40-pixel picture at x 100 with a 6-letter name starts the text at 100+20-18 = 102.
-			bod bp=new bod((long) (xdx+(obr.Width/2)-ljmeno.Length*3), (long) (ydy+obr.Height));
+			bod bp=new bod(xdx+(obr.Width/2)-ljmeno.Length*3, ydy+obr.Height);
             // Labels under pictures 50 or more pixels wide are shifted a further 5 pixels left.
             if (Obrwidth_get<50) dc.DrawString(ljmeno, caplikace.font, caplikace.brushgreen, (float) bp.x, (float) bp.y);
             else dc.DrawString(ljmeno, caplikace.font, caplikace.brushgreen, (float) (bp.x-5), (float) bp.y);

@@ -17,8 +17,7 @@ namespace server4
 		{
 			obrbw=new Bitmap(obr.Width, obr.Height);
 			ImageAttributes ia=new ImageAttributes();
-			float[] s=new float[]{0.3f, 0.3f, 0.3f, 0, 0};
-			ia.SetColorMatrix(new ColorMatrix(new float[][]{s, new float[]{0.59f, 0.59f, 0.59f, 0, 0}, new float[]{0.11f, 0.11f, 0.11f, 0, 0}, new float[]{0, 0, 0, 1, 0}, new float[]{0, 0, 0, 0, 1}}));
+			ia.SetColorMatrix(new ColorMatrix(new float[][]{new float[]{0.3f, 0.3f, 0.3f, 0, 0}, new float[]{0.59f, 0.59f, 0.59f, 0, 0}, new float[]{0.11f, 0.11f, 0.11f, 0, 0}, new float[]{0, 0, 0, 1, 0}, new float[]{0, 0, 0, 0, 1}}));
 			using (Graphics g=Graphics.FromImage(obrbw)) g.DrawImage(obr, new Rectangle(0, 0, obr.Width, obr.Height), 0, 0, obr.Width, obr.Height, GraphicsUnit.Pixel, ia);
 		}
 

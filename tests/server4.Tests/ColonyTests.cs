@@ -7,7 +7,7 @@ using Xunit;
 namespace server4.Tests
 {
     /// <summary>
-    /// Colonization and the colony screen (issue 5): the terrain map, its buildings, staffing,
+    /// Colonization and the colony screen: the terrain map, its buildings, staffing,
     /// the governor, food and the figures of the happiness, budget and environment views.
     /// </summary>
     public class ColonyTests

@@ -220,7 +220,7 @@ namespace server4.moje_komponenty
 
         public void speed2()
         {
-            formhlavni.timerstart(600);
+            formhlavni.timerstart(caplikace.CSPEEDTURN);
             speeddefault();
             bspeed2.ForeColor = Color.Lime;
         }

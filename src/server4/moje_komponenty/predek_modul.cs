@@ -95,7 +95,7 @@ namespace server4.moje_komponenty
         {
             if (form.shipdruh != null)
             {
-                form.shipdruh.addmodul((DataGridView)form.dataGridView1, modul.jmeno, level);
+                form.shipdruh.addmodul(form.dataGridView1, modul.jmeno, level);
                 form.specmodulok();
                 form.Refresh();
             }
